@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class ButtonCutScene : MonoBehaviour
+{
+
+    // Use this for initialization
+	void Start()
+	{
+		// The button stays invisible and unclickable until EnableButton runs.
+		collider2D.enabled = false;
+		GetComponent<MeshRenderer>().enabled = false;
+
+		// Episode code 0 waits 7.5 s instead of 5 s.
+		if (GameInfo.CurrentEpisodeData.Code != 0)
+		{
+			Invoke("EnableButton", 5.0f);
+		} else
+		{
+			Invoke("EnableButton", 7.5f);
+		}
+	}
+
+	private void OnMouseUpAsButton()
+	{
+		CurtainPanel.instance.Toggle();
+
+		if (GameInfo.PreviousWindow == Enums.Window.EpisodeSelector) {
+			GameInfo.NextScene = Enums.Scene.Game;
+		} else {
+			GameInfo.NextScene = Enums.Scene.Menu;
+		}
+
+		// The scene load starts 0.75 s after the curtain toggle.
+		Invoke("LoadNextScene", 0.75f);
+	}
+
+	private void AskForRate()
+	{
+		// There is no rating prompt after the Tutorial or Hillbilly episodes.
+		if (GameInfo.CurrentEpisodeData.Code == Enums.Episode.Tutorial || GameInfo.CurrentEpisodeData.Code == Enums.Episode.Hillbilly)
+		{
+			 return;
+		}
+
+		UniRate.Instance.PromptIfNetworkAvailable();
+		Debug.Log("Ask for rate");
+		Debug.Log("Open rate window");
+	}
+
+	private void LoadNextScene()
+	{
+		// The rating prompt only appears when returning to the menu, never when going straight
+		// into a game.
+		if (GameInfo.NextScene == Enums.Scene.Menu)
+		{
+			AskForRate();
+		}
+
+		Application.LoadLevel("PreloaderScene");
+	}
+
+	private void EnableButton()
+	{
+		collider2D.enabled = true;
+        GetComponent<MeshRenderer>().enabled = true;
+	}
+}

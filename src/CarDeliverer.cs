@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CarDeliverer : MonoBehaviour {
+
+	void Awake(){
+
+		// The object persists across scene loads unless it is created in GameScene.
+		if(Application.loadedLevelName!="GameScene")
+			DontDestroyOnLoad( gameObject );
+	}
+}

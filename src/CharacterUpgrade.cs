@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with nothing in its body.
+/// </summary>
+public class CharacterUpgrade : MonoBehaviour {
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Marker type; the builder places the finish line prefab for it.
+/// </summary>
+public class FinishLineBlock : TerrainBlock
+{
+
+}

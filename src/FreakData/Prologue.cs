@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+
+namespace FreakData
+{
+    /// <summary>
+    /// Has no constructor, so _checkpoints stays null until Checkpoints is set.
+    /// </summary>
+    public class Prologue : Episode
+    {
+        public override Enums.Episode Code
+        {
+            get { return Enums.Episode.Prologue; }
+        }
+
+        public override bool Available
+        {
+            get { return _available; }
+            set { _available = value; }
+        }
+
+        public override bool BossBeaten
+        {
+            get { return _bossBeaten; }
+            set { _bossBeaten = value; }
+        }
+
+        public override int BossStarRequirements
+        {
+            get { return 0; }
+        }
+
+        public override List<CheckpointData> Checkpoints
+        {
+            // Builds a new list on every read, so changes made to it are lost and the setter has
+            // no effect on reads.
+            get { return BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Prologue, 1); }
+            set { _checkpoints = value; }
+        }
+
+        public override int CreditsReward
+        {
+            get { return 0; }
+        }
+
+        public override int FuelCost
+        {
+            get { return 0; }
+        }
+
+        public override int PremiumCreditsReward
+        {
+            get { return 0; }
+        }
+
+        public override string LevelFolder
+        {
+            get { return "Episodes/Prologue/Levels"; }
+        }
+
+        public override string AmbientPath
+        {
+            get { return "Sounds/Ambience/Circus_audience_excitement"; }
+        }
+		
+		public override string MusicPath
+        {
+            get { return "Sounds/GameplayMusic/Circus_jazz"; }
+        }
+		public override string BossMusicPath
+        {
+            // There is no boss track, so callers must handle an empty path.
+            get { return string.Empty; }
+        }
+        public override string TireEffectPath
+        {
+            get
+            {
+                return "Sounds/FX/tyres_screeching";
+            }
+        }
+
+        public override string BrakeEffectPath
+        {
+            get
+            {
+                return "Sounds/FX/jarrutus_asfaltti";
+            }
+        }
+    }
+}
