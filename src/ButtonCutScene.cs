@@ -37,7 +37,7 @@ public class ButtonCutScene : MonoBehaviour
 	private void AskForRate()
 	{
 		// There is no rating prompt after the Tutorial or Hillbilly episodes.
-		if (GameInfo.CurrentEpisodeData.Code == Enums.Episode.Tutorial || GameInfo.CurrentEpisodeData.Code == Enums.Episode.Hillbilly)
+		if (GameInfo.CurrentEpisodeData.Code == Enums.Episode.Prologue || GameInfo.CurrentEpisodeData.Code == Enums.Episode.Hillbilly)
 		{
 			 return;
 		}

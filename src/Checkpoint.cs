@@ -306,3 +306,11 @@ public class CheckpointData
 public class CheckpointItem
 {
 }
+
+/// <summary>
+/// The trigger at the end of a level; RalvarexGenerator gives it its id.
+/// </summary>
+public class Checkpoint : MonoBehaviour
+{
+    public int checkPointId;
+}

@@ -88,7 +88,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.Hillbilly:
                 if (HillbillyStartStrips != null && HillbillyStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.transform.GetComponentInChildren<SpriteRenderer>().sprite = HillbillyStartStrips[0];
                         SecondStrip.transform.GetComponentInChildren<SpriteRenderer>().sprite = HillbillyStartStrips[1];
@@ -105,7 +105,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.Ghetto:
                 if (GhettoStartStrips != null && GhettoStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.GetComponentInChildren<SpriteRenderer>().sprite = GhettoStartStrips[0];
                         SecondStrip.GetComponentInChildren<SpriteRenderer>().sprite = GhettoStartStrips[1];
@@ -122,7 +122,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.Scifi:
                 if (ScifiStartStrips != null && ScifiStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.GetComponentInChildren<SpriteRenderer>().sprite = ScifiStartStrips[0];
                         SecondStrip.GetComponentInChildren<SpriteRenderer>().sprite = ScifiStartStrips[1];
@@ -139,7 +139,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.Communism:
                 if (CommunismStartStrips != null && CommunismStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.GetComponentInChildren<SpriteRenderer>().sprite = CommunismStartStrips[0];
                         SecondStrip.GetComponentInChildren<SpriteRenderer>().sprite = CommunismStartStrips[1];
@@ -156,7 +156,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.Escobar:
                 if (EscobarStartStrips != null && EscobarStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.GetComponentInChildren<SpriteRenderer>().sprite = EscobarStartStrips[0];
                         SecondStrip.GetComponentInChildren<SpriteRenderer>().sprite = EscobarStartStrips[1];
@@ -173,7 +173,7 @@ public class CutSceneManager : MonoBehaviour {
             case Enums.Episode.FreakCircus:
                 if (FreakCircusStartStrips != null && FreakCircusStartStrips.Length > 0)
                 {
-                    if (GameInfo.CutScene == Enums.CutScene.Start)
+                    if (GameInfo.CutScene == Enums.CutScene.PreScene)
                     {
                         FirstStrip.GetComponentInChildren<SpriteRenderer>().sprite = FreakCircusStartStrips[0];
                         SecondStrip.GetComponentInChildren<SpriteRenderer>().sprite = FreakCircusStartStrips[1];

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The show animation of a dialog.
+/// </summary>
+public class NotificationAnimation : MonoBehaviour
+{
+}
