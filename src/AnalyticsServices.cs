@@ -1,7 +1,9 @@
+using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
-/// Sends the game's analytics events.
+/// Sends the game's analytics events. There is no analytics service here, so each event is logged.
 /// </summary>
 public class AnalyticsServices
 {
@@ -19,7 +21,14 @@ public class AnalyticsServices
         }
     }
 
-    public void Connect() { }
+    public void Connect()
+    {
+        Debug.Log("Analytics connected");
+    }
 
-    public void CustomEvent(string name, Dictionary<string, object> data) { }
+    public void CustomEvent(string name, Dictionary<string, object> data)
+    {
+        string values = data == null ? string.Empty : string.Join(", ", data.Select(d => d.Key + ": " + d.Value).ToArray());
+        Debug.Log("Analytics event " + name + " {" + values + "}");
+    }
 }

@@ -1,9 +1,16 @@
+using UnityEngine;
+using System.Collections.Generic;
+
 /// <summary>
-/// Reports the menu's button presses and timings through AnalyticsServices.
+/// Reports the menu's button presses and timings through AnalyticsServices. Timings count the
+/// seconds since StartUIAnalytics; NotFromStart marks a menu entered again after a race.
 /// </summary>
 public class AnalyticsUI
 {
     private static AnalyticsUI _instance;
+
+    private float startTime;
+    private bool fromStart = true;
 
     public static AnalyticsUI Instance
     {
@@ -17,13 +24,28 @@ public class AnalyticsUI
         }
     }
 
-    public void ButtonPress(string buttonId) { }
+    public void StartUIAnalytics()
+    {
+        startTime = Time.time;
+    }
 
-    public void PostActionWithTime(string action) { }
+    public void NotFromStart()
+    {
+        fromStart = false;
+    }
 
-    public void DailyChallengeClick() { }
+    public void ButtonPress(string buttonId)
+    {
+        AnalyticsServices.Instance.CustomEvent("button_press", new Dictionary<string, object>() { { "button", buttonId } });
+    }
 
-    public void NotFromStart() { }
+    public void PostActionWithTime(string action)
+    {
+        AnalyticsServices.Instance.CustomEvent(action, new Dictionary<string, object>() { { "seconds", Time.time - startTime }, { "from_start", fromStart } });
+    }
 
-    public void StartUIAnalytics() { }
+    public void DailyChallengeClick()
+    {
+        AnalyticsServices.Instance.CustomEvent("daily_challenge_click", null);
+    }
 }

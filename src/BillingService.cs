@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Hears the store: readiness and purchases.
 /// </summary>
@@ -17,5 +19,12 @@ public class BillingService
         }
     }
 
-    public void CheckIfReady() { }
+    /// <summary>
+    /// Asks the store for its items; the shop's gem buttons are filled from them.
+    /// </summary>
+    public void CheckIfReady()
+    {
+        PurchasableItem[] items = Unibiller.AllPurchasableItems;
+        Debug.Log("Store items: " + items.Length);
+    }
 }

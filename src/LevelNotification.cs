@@ -1,8 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// The badge that tells of unclaimed achievement prizes.
+/// The badge that tells of unclaimed achievement prizes: its sprite shows while this is enabled.
 /// </summary>
 public class LevelNotification : MonoBehaviour
 {
+    void OnEnable()
+    {
+        GetComponent<SpriteRenderer>().enabled = true;
+    }
+
+    void OnDisable()
+    {
+        GetComponent<SpriteRenderer>().enabled = false;
+    }
 }

@@ -28,7 +28,30 @@ public class UIManagerMenu : MonoBehaviour
     public GameObject GaragePanel;
     public Transform MapHolder;
 
-    public void UpdateStats() { }
+    public TextMesh Credits;
+    public TextMesh PremiumCredits;
+    public TextMesh Fuel;
+    public TextMesh PlayerLevel;
+    public TextMesh Experience;
+    public Transform ExperienceBar;
+
+    private void Start()
+    {
+        UpdateStats();
+    }
+
+    /// <summary>
+    /// Refreshes the top bar: credits, gems, fuel, level and the experience toward the next level.
+    /// </summary>
+    public void UpdateStats()
+    {
+        Credits.text = PlayerProgression.Credits.ToString();
+        PremiumCredits.text = PlayerProgression.PremiumCredits.ToString();
+        Fuel.text = BellariaUtils.GetFuelText();
+        PlayerLevel.text = PlayerProgression.Level.ToString();
+        Experience.text = PlayerProgression.Experience + "/" + GameInfo.ExpNeededForNextLevel;
+        ExperienceBar.localScale = new Vector3(Mathf.Lerp(0, 1, (float)PlayerProgression.Experience / (float)GameInfo.ExpNeededForNextLevel), ExperienceBar.localScale.y, ExperienceBar.localScale.z);
+    }
 
     public void SetLoadingMask(bool visible, string textKey) { }
 

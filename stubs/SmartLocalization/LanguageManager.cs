@@ -59,7 +59,7 @@ namespace SmartLocalization
             {
                 int split = line.IndexOf('=');
                 if (split > 0)
-                    texts[line.Substring(0, split).Trim()] = line.Substring(split + 1).Trim();
+                    texts[line.Substring(0, split).Trim()] = line.Substring(split + 1).TrimEnd('\r');
             }
             if (OnChangeLanguage != null)
                 OnChangeLanguage(this);

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Starts the game through the host, as `dotnet run --project host` does, and drives it by its commands.</summary>
+public static class Launch
+{
+    public static void First()
+    {
+        Fresh.Start();
+        Host.Program.Start();
+    }
+
+    /// <summary>Quits, then starts the game again on the same data folder.</summary>
+    public static void Again()
+    {
+        Application.Quit();
+        Fresh.Relaunch();
+        Host.Program.Start();
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (string command in commands)
+            Assert.Equal(string.Empty, Host.Program.Run(command));
+    }
+
+    /// <summary>The text shown at the object path, or null when nothing is shown there.</summary>
+    public static string Screen(string path)
+    {
+        foreach (KeyValuePair<string, string> text in EngineHost.ScreenTexts())
+            if (text.Key == path || text.Key.EndsWith("/" + path))
+                return text.Value;
+        return null;
+    }
+}

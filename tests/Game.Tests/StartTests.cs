@@ -1,0 +1,46 @@
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void TheTopBarShowsTheProgressAndASecondLaunchShowsWhatWasSaved()
+    {
+        Launch.First();
+        Assert.Equal("MenuScene", Application.loadedLevelName);
+        Assert.Equal("5000", Launch.Screen("Top Bar/Credits Text"));
+        Assert.Equal("100", Launch.Screen("Top Bar/Gems Text"));
+        Assert.Equal("10/10", Launch.Screen("Top Bar/Fuel Text"));
+        Assert.Equal("1", Launch.Screen("Top Bar/Level Text"));
+
+        PlayerProgression.Credits = 4321;
+        Launch.Again();
+
+        Assert.Equal("4321", Launch.Screen("Top Bar/Credits Text"));
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
+    public void TheStoredLanguageIsShownAndAnUnavailableMachineLanguageFallsBackToEnglish()
+    {
+        CultureInfo machine = CultureInfo.CurrentUICulture;
+        try
+        {
+            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+            Fresh.Start();
+            PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
+            Host.Program.Start();
+            Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
+
+            CultureInfo.CurrentUICulture = new CultureInfo("sv-SE");
+            Launch.First();
+            Assert.Equal("en", PlayerPrefs.GetString("CURRENT_LANGUAGE"));
+            Assert.Equal("PLAY", Launch.Screen("Play Button/Label"));
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = machine;
+        }
+    }
+}
