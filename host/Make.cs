@@ -42,11 +42,11 @@ namespace Host
         }
 
         /// <summary>A menu button: its tag picks the action; a blank sprite child takes the press feedback.</summary>
-        public static Button Button(string name, Transform parent, string tag, float x = 0f, float y = 0f, string label = null)
+        public static Button Button(string name, Transform parent, string tag, float x = 0f, float y = 0f, string label = null, string sprite = null)
         {
             GameObject go = Node(name, parent, x, y, true, tag);
             Button b = go.Add<Button>();
-            Sprite(name + " Sprite", go.transform);
+            Sprite(sprite ?? name + " Sprite", go.transform);
             if (label != null)
                 Text("Label", go.transform, label, label);
             return b;
@@ -57,6 +57,15 @@ namespace Host
             GameObject go = Node(name, parent, x, y, true, main ? "MainCamera" : null);
             go.transform.localPosition = new Vector3(x, y, -10f);
             return go.Add<Camera>();
+        }
+
+        /// <summary>A window root, closed until its Show method opens it, with its close button.</summary>
+        public static Transform Window(string name, string tag, Transform parent = null)
+        {
+            Transform window = Node(name, parent, 0f, 0f, false, tag).transform;
+            Sprite("Background", window);
+            Button("Close Button", window, "close_button", 4f, 3f);
+            return window;
         }
 
         public static FMODAsset Sound(string path) { return new FMODAsset { path = "event:/" + path, name = path }; }

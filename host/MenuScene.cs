@@ -36,9 +36,87 @@ namespace Host
             ui.Experience = Make.Text("Experience Text", top, "0/0", null, 6f);
             ui.ExperienceBar = Make.Sprite("Experience Bar", top, 5f).transform;
             Make.Sprite("Level Notification", top, 4.5f, 0.3f, false).gameObject.Add<LevelNotification>();
+            Make.Button("Options Button", top, "options_button", 7f, -1f);
+            Make.Button("Stats Button", top, "stats_button", 5f, -1f);
 
+            ui.GaragePanel = Make.Node("Garage Panel", null, 0f, 0f, false);
+            ui.TuningPanel = Make.Node("Tuning Panel", null, 0f, 0f, false);
             Transform map = Make.Node("Episode Panel", null, 0f, 0f, false).transform;
+            ui.EpisodeSelectorPanel = map.gameObject;
             ui.MapHolder = Make.Node("Map Holder", map).transform;
+
+            Options(ui);
+            ui.StatsPanel = Make.Window("Stats Panel", "stats_window").gameObject;
+
+            Transform exit = Make.Node("Exit Dialog", null, 0f, 0f, true, "exit_confirmation_dialog").transform;
+            ui.ExitDialog = exit.gameObject.Add<SuperDialog>();
+            Transform question = Make.Node("Content", exit).transform;
+            question.gameObject.Add<NotificationAnimation>();
+            Make.Sprite("Background", question);
+            Make.Text("Question Text", question, "", "UI.ExitQuestion");
+            Make.Button("Close Button", exit, "close_button", 2f, -1f, "UI.No");
+            Make.Button("Exit Button", exit, "exit_button", -2f, -1f, "UI.Yes");
+
+            Transform gems = Make.Window("Buy Gem Dialog", "buy_more_gems_dialog");
+            Make.Text("Question Text", gems, "", "UI.BuyMoreGems");
+            Make.Button("Shop Button", gems, "shop_button", 0f, -1f, "UI.Shop");
+            ui.BuyGemDialog = gems.gameObject;
+
+            Transform mask = Make.Node("Loading Mask", null, 0f, 0f, false, "mask").transform;
+            mask.gameObject.Add<BoxCollider2D>().size = new Vector2(40f, 30f);
+            ui.LoadingText = Make.Text("Loading Text", mask);
+            ui.LoadingMask = mask.gameObject;
+        }
+
+        static void Options(UIManagerMenu ui)
+        {
+            Transform options = Make.Window("Options Panel", "options_window");
+            ui.OptionsPanel = options.gameObject;
+            Make.Text("Options Title", options, "", "UI.Options", 0f, 3f);
+            Make.Button("Options Tab Button", options, "options_tab_button", -2f, 2f, "UI.Options");
+            Make.Button("Credits Tab Button", options, "credits_tab_button", 2f, 2f, "UI.Credits");
+
+            Transform tab = Make.Node("Options Tab", options).transform;
+            ui.OptionsTab = tab.gameObject;
+            Make.Sprite("Disabled", Make.Button("SFX Button", tab, "sfx_button", -2f, 1f, null, "SFX Sprite").transform.Find("SFX Sprite"), 0f, 0f, false);
+            Make.Sprite("Disabled", Make.Button("Music Button", tab, "music_button", 2f, 1f, null, "Music Sprite").transform.Find("Music Sprite"), 0f, 0f, false);
+
+            FlagSelector flags = Make.Node("Flag Selector", tab, 0f, 0f).Add<FlagSelector>();
+            flags.Flag = Make.Sprite("Flag", flags.transform);
+            flags.Flags = new Sprite[Constants.AvailableLanguages.Length];
+            for (int i = 0; i < flags.Flags.Length; i++)
+                flags.Flags[i] = Resources.Load<Sprite>("Art/Flag " + Constants.AvailableLanguages[i]);
+            Make.Button("Previous Flag Button", tab, "previous_flag_button", -1.5f, 0f);
+            Make.Button("Next Flag Button", tab, "next_flag_button", 1.5f, 0f);
+            Make.Node("Language Title", tab, 0f, 0.6f).Add<SmartLocalization.Editor.LocalizedText>().localizedKey = "UI.Language";
+
+            Make.Button("More Games Button", tab, "more_games_button", -3f, -1f, "UI.MoreGames");
+            Make.Button("Privacy Button", tab, "privacy_button", -1f, -1f, "UI.Privacy");
+            Make.Button("Team Button", tab, "team_button", 1f, -1f, "UI.Team");
+            Make.Button("Like Button", tab, "facebook_button", 3f, -1f, "UI.Like");
+            ui.GooglePlayConnectButton = Make.Button("Google Play Button", tab, "google_play_button", -2f, -2f, "Facebook.Login").transform.Find("Label").GetComponent<TextMesh>();
+            Make.Button("Achievements Button", tab, "game_center_button", 0f, -2f, "UI.Achievements");
+            ui.FacebookConnectButton = Make.Button("Facebook Connect Button", tab, "connect_facebook_button", 2f, -2f, "Facebook.Login").gameObject;
+            ui.FacebookLogoutButton = Make.Button("Facebook Logout Button", tab, "connect_facebook_button", 2f, -2f, "Facebook.Logout").gameObject;
+
+            Transform credits = Make.Node("Credits Tab", options, 0f, 0f, false).transform;
+            ui.CreditsTab = credits.gameObject;
+            CreditScroll scroll = Make.Node("Credit Scroll", credits).Add<CreditScroll>();
+            scroll.gameObject.Add<BoxCollider2D>().size = new Vector2(8f, 3f);
+            Make.Node("Drag Area", scroll.transform).Add<BoxCollider2D>().size = new Vector2(8f, 3f);
+            scroll.ScrollContainer = Make.Node("Scroll Container", scroll.transform);
+            Make.Text("Credits Text", scroll.ScrollContainer.transform, "", "UI.CreditsText");
+            scroll.LeftSnapPoint = Make.Node("Left Snap Point", scroll.transform, -4f);
+            scroll.RightSnapPoint = Make.Node("Right Snap Point", scroll.transform, 4f);
+            scroll.ScrollCamera = Make.Camera("Scroll Camera", credits).gameObject;
+            scroll.ScrollCamera.Add<ScrollCamera>();
+            scroll.ScrollCamera.SetActive(false);
+        }
+
+        static void Preloader()
+        {
+            Make.Camera("Main Camera", null, 0f, 0f, true);
+            Make.Node("Preloader").Add<Preloader>();
         }
 
         /// <summary>The curtain prefab: it opens on the start screen's play and Facebook buttons.</summary>

@@ -24,6 +24,7 @@ namespace Host
                 case "SplashScene": Splash(); break;
                 case "MenuScene": Menu(); break;
                 case "InitScene": Init(); break;
+                case "PreloaderScene": Preloader(); break;
                 default: Debug.Log("Scene " + scene + " has no objects"); break;
             }
         }

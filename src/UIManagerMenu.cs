@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// Menu scene counterpart of UIManagerGame: the menu's windows and its top bar.
@@ -35,9 +36,86 @@ public class UIManagerMenu : MonoBehaviour
     public TextMesh Experience;
     public Transform ExperienceBar;
 
+    public GameObject EpisodeSelectorPanel;
+    public GameObject ShopPanel;
+    public GameObject OptionsPanel;
+    public GameObject OptionsTab;
+    public GameObject CreditsTab;
+    public GameObject FuelPanel;
+    public GameObject LevelPreviewPanel;
+    public GameObject BossPreviewPanel;
+    public GameObject StatsPanel;
+    public GameObject OutOfCoinsDialog;
+    public GameObject BuyGemDialog;
+    public GameObject BuyDialog;
+    public SuperDialog ExitDialog;
+    public GameObject LoadingMask;
+    public TextMesh LoadingText;
+    public GameObject FacebookConnectButton;
+    public GameObject FacebookLogoutButton;
+
+    // The window each open dialog returns to when it is hidden.
+    private readonly Dictionary<Enums.Window, Enums.Window> returnWindows = new Dictionary<Enums.Window, Enums.Window>();
+
+    /// <summary>
+    /// Opens the window GameInfo.CurrentWindow names: the start screen on a first start, or the
+    /// garage, tuning or map on a return, when the curtain closed on the way here opens.
+    /// </summary>
     private void Start()
     {
         UpdateStats();
+
+        switch (GameInfo.CurrentWindow)
+        {
+            case Enums.Window.Garage:
+                LoadGarage();
+                break;
+            case Enums.Window.Tuning:
+                LoadTuning();
+                break;
+            case Enums.Window.EpisodeSelector:
+                LoadEpisodeSelector();
+                break;
+            default:
+                GameInfo.CurrentWindow = Enums.Window.Start;
+                return;
+        }
+
+        CurtainPanel.instance.Toggle();
+    }
+
+    private bool IsOpen(Enums.Window window)
+    {
+        return returnWindows.ContainsKey(window);
+    }
+
+    private void ShowWindow(GameObject panel, Enums.Window window)
+    {
+        if (!IsOpen(window))
+        {
+            returnWindows[window] = GameInfo.CurrentWindow;
+        }
+        if (panel != null)
+        {
+            panel.SetActive(true);
+        }
+        GameInfo.CurrentWindow = window;
+    }
+
+    private void HideWindow(GameObject panel, Enums.Window window)
+    {
+        if (panel != null)
+        {
+            panel.SetActive(false);
+        }
+        if (IsOpen(window))
+        {
+            if (GameInfo.CurrentWindow == window)
+            {
+                GameInfo.CurrentWindow = returnWindows[window];
+            }
+            returnWindows.Remove(window);
+        }
     }
 
     /// <summary>
@@ -53,28 +131,73 @@ public class UIManagerMenu : MonoBehaviour
         ExperienceBar.localScale = new Vector3(Mathf.Lerp(0, 1, (float)PlayerProgression.Experience / (float)GameInfo.ExpNeededForNextLevel), ExperienceBar.localScale.y, ExperienceBar.localScale.z);
     }
 
-    public void SetLoadingMask(bool visible, string textKey) { }
+    /// <summary>
+    /// A mask over the menu that takes the taps, with the key's translated text.
+    /// </summary>
+    public void SetLoadingMask(bool visible, string textKey)
+    {
+        CancelInvoke();
+        LoadingMask.SetActive(visible);
+        LoadingText.text = Translatable.GetTranslation(textKey);
+    }
 
-    public void SetLoadingMask(bool visible, float timeout, string textKey) { }
+    /// <summary>
+    /// The same mask, hidden again after timeout seconds.
+    /// </summary>
+    public void SetLoadingMask(bool visible, float timeout, string textKey)
+    {
+        SetLoadingMask(visible, textKey);
+        if (visible)
+        {
+            Invoke("HideLoadingMask", timeout);
+        }
+    }
 
-    public void SetFacebookButtons(bool loggedIn) { }
+    private void HideLoadingMask()
+    {
+        LoadingMask.SetActive(false);
+    }
 
-    public void LoadGarage() { }
+    public void SetFacebookButtons(bool loggedIn)
+    {
+        FacebookConnectButton.SetActive(!loggedIn);
+        FacebookLogoutButton.SetActive(loggedIn);
+    }
 
-    public void HideGarage() { }
+    public void LoadGarage()
+    {
+        GaragePanel.SetActive(true);
+        GameInfo.CurrentWindow = Enums.Window.Garage;
+    }
+
+    public void HideGarage()
+    {
+        GaragePanel.SetActive(false);
+    }
 
     public void SetCarPrefab() { }
 
-    public void LoadTuning() { }
+    public void LoadTuning()
+    {
+        TuningPanel.SetActive(true);
+        GameInfo.CurrentWindow = Enums.Window.Tuning;
+    }
 
-    public void HideTuning() { }
+    public void HideTuning()
+    {
+        TuningPanel.SetActive(false);
+    }
 
     public IEnumerator FadeOutTuning()
     {
         yield break;
     }
 
-    public void LoadEpisodeSelector() { }
+    public void LoadEpisodeSelector()
+    {
+        EpisodeSelectorPanel.SetActive(true);
+        GameInfo.CurrentWindow = Enums.Window.EpisodeSelector;
+    }
 
     public IEnumerator FadeOutEpisodeSelector()
     {
@@ -83,31 +206,75 @@ public class UIManagerMenu : MonoBehaviour
 
     public void ShowShop(Enums.Window previousWindow, Enums.CreditType creditType) { }
 
-    public void HideShop() { }
+    public void HideShop()
+    {
+        HideWindow(ShopPanel, Enums.Window.Shop);
+    }
 
-    public void ShowOptions() { }
+    public void ShowOptions()
+    {
+        ShowWindow(OptionsPanel, Enums.Window.Options);
+        ShowOptionsTab();
+        GameObject.Find("SFX Button/SFX Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.SFXEnabled;
+        GameObject.Find("Music Button/Music Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.MusicEnabled;
+    }
 
-    public void HideOptions() { }
+    public void HideOptions()
+    {
+        HideWindow(OptionsPanel, Enums.Window.Options);
+    }
 
-    public void ShowOptionsTab() { }
+    public void ShowOptionsTab()
+    {
+        CreditsTab.SetActive(false);
+        OptionsTab.SetActive(true);
+    }
 
-    public void ShowCreditsTab() { }
+    public void ShowCreditsTab()
+    {
+        OptionsTab.SetActive(false);
+        CreditsTab.SetActive(true);
+    }
 
-    public void ShowFuelWindow() { }
+    public void ShowFuelWindow()
+    {
+        ShowWindow(FuelPanel, Enums.Window.Fuel);
+    }
 
-    public void HideFuelWindow() { }
+    public void HideFuelWindow()
+    {
+        HideWindow(FuelPanel, Enums.Window.Fuel);
+    }
 
-    public void ShowLevelPreview() { }
+    public void ShowLevelPreview()
+    {
+        ShowWindow(LevelPreviewPanel, Enums.Window.LevelPreview);
+    }
 
-    public void HideLevelPreview() { }
+    public void HideLevelPreview()
+    {
+        HideWindow(LevelPreviewPanel, Enums.Window.LevelPreview);
+    }
 
-    public void ShowBossPreview() { }
+    public void ShowBossPreview()
+    {
+        ShowWindow(BossPreviewPanel, Enums.Window.BossPreview);
+    }
 
-    public void HideBossPreview() { }
+    public void HideBossPreview()
+    {
+        HideWindow(BossPreviewPanel, Enums.Window.BossPreview);
+    }
 
-    public void ShowStatsWindow() { }
+    public void ShowStatsWindow()
+    {
+        ShowWindow(StatsPanel, Enums.Window.Stats);
+    }
 
-    public void HideStatsWindow() { }
+    public void HideStatsWindow()
+    {
+        HideWindow(StatsPanel, Enums.Window.Stats);
+    }
 
     public void ShowAchievementsTab() { }
 
@@ -115,17 +282,37 @@ public class UIManagerMenu : MonoBehaviour
 
     public void ShowOutOfCoinsDialog(int coinsMissing, int gemsNeeded, int price) { }
 
-    public void HideOutOfCoinsDialog() { }
+    public void HideOutOfCoinsDialog()
+    {
+        HideWindow(OutOfCoinsDialog, Enums.Window.UseGems);
+    }
 
-    public void ShowBuyGemConfirmation() { }
+    public void ShowBuyGemConfirmation()
+    {
+        ShowWindow(BuyGemDialog, Enums.Window.BuyGems);
+    }
 
-    public void HideBuyGemConfirmation() { }
+    public void HideBuyGemConfirmation()
+    {
+        HideWindow(BuyGemDialog, Enums.Window.BuyGems);
+    }
 
-    public void HideBuyDialog() { }
+    public void HideBuyDialog()
+    {
+        HideWindow(BuyDialog, Enums.Window.BuyDialog);
+    }
 
-    public void ShowExitConfirmationDialog() { }
+    public void ShowExitConfirmationDialog()
+    {
+        ShowWindow(null, Enums.Window.QuitConfirmation);
+        ExitDialog.Show();
+    }
 
-    public void HideExitConfirmationDialog() { }
+    public void HideExitConfirmationDialog()
+    {
+        ExitDialog.Hide();
+        HideWindow(null, Enums.Window.QuitConfirmation);
+    }
 
     public void ChangeTab(Enums.Tab tab) { }
 }

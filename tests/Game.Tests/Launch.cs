@@ -23,7 +23,10 @@ public static class Launch
     public static void Do(params string[] commands)
     {
         foreach (string command in commands)
+        {
             Assert.Equal(string.Empty, Host.Program.Run(command));
+            Assert.Empty(EngineHost.Errors);
+        }
     }
 
     /// <summary>The text shown at the object path, or null when nothing is shown there.</summary>
