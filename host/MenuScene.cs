@@ -38,9 +38,13 @@ namespace Host
             Make.Sprite("Level Notification", top, 4.5f, 0.3f, false).gameObject.Add<LevelNotification>();
             Make.Button("Options Button", top, "options_button", 7f, -1f);
             Make.Button("Stats Button", top, "stats_button", 5f, -1f);
+            Make.Button("Shop Button", top, "shop_button", 3f, -1f);
 
             ui.GaragePanel = Make.Node("Garage Panel", null, 0f, 0f, false);
             ui.TuningPanel = Make.Node("Tuning Panel", null, 0f, 0f, false);
+            Garage(ui);
+            Tuning(ui);
+            Shop(ui);
             Transform map = Make.Node("Episode Panel", null, 0f, 0f, false).transform;
             ui.EpisodeSelectorPanel = map.gameObject;
             ui.MapHolder = Make.Node("Map Holder", map).transform;

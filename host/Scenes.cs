@@ -15,6 +15,7 @@ namespace Host
                 EngineHost.Scenes.Add(scene == Enums.Scene.CutScene ? "CutScene" : scene + "Scene");
             EngineHost.Scenes.Add("SplashScene");
             EngineHost.SceneLoader = Build;
+            RegisterVehicles();
         }
 
         static void Build(string scene)

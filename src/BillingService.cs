@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hears the store: readiness and purchases.
+/// Hears the store: it connects it and credits a completed gem purchase.
 /// </summary>
 public class BillingService
 {
@@ -14,17 +14,37 @@ public class BillingService
             if (_instance == null)
             {
                 _instance = new BillingService();
+                Unibiller.onPurchaseCompleteEvent += _instance.OnPurchaseComplete;
+                Unibiller.onPurchaseFailed += _instance.OnPurchaseFailed;
             }
             return _instance;
         }
     }
 
     /// <summary>
-    /// Asks the store for its items; the shop's gem buttons are filled from them.
+    /// Connects the store, which gives its items their prices; the shop's gem buttons are filled
+    /// from them.
     /// </summary>
     public void CheckIfReady()
     {
-        PurchasableItem[] items = Unibiller.AllPurchasableItems;
-        Debug.Log("Store items: " + items.Length);
+        Unibiller.Initialise();
+        Debug.Log("Store items: " + Unibiller.AllPurchasableItems.Length);
+    }
+
+    /// <summary>
+    /// The amount Shop.BuyPremiumCredits stored for this purchase becomes gems, and the player
+    /// counts as paying from now on.
+    /// </summary>
+    private void OnPurchaseComplete(PurchasableItem item)
+    {
+        BellariaUtils.AddPremiumCredits(PlayerProgression.AmountOfPurchasedCurrency);
+        PlayerProgression.Paid = true;
+        BellariaUtils.SavePlayerData();
+        UIManagerMenu.instance.SetLoadingMask(false, "Facebook.Processing");
+    }
+
+    private void OnPurchaseFailed(PurchasableItem item)
+    {
+        UIManagerMenu.instance.SetLoadingMask(false, "Facebook.Processing");
     }
 }

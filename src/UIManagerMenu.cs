@@ -54,6 +54,13 @@ public class UIManagerMenu : MonoBehaviour
     public GameObject FacebookConnectButton;
     public GameObject FacebookLogoutButton;
 
+    public GameObject GarageSlot;
+    public Transform TuningSlot;
+    public Transform DudePoint;
+    public GameObject CarTab;
+    public GameObject CharacterTab;
+    public GameObject FreakTab;
+
     // The window each open dialog returns to when it is hidden.
     private readonly Dictionary<Enums.Window, Enums.Window> returnWindows = new Dictionary<Enums.Window, Enums.Window>();
 
@@ -63,6 +70,7 @@ public class UIManagerMenu : MonoBehaviour
     /// </summary>
     private void Start()
     {
+        GameInfo.GarageSlot = GarageSlot;
         UpdateStats();
 
         switch (GameInfo.CurrentWindow)
@@ -164,10 +172,28 @@ public class UIManagerMenu : MonoBehaviour
         FacebookLogoutButton.SetActive(loggedIn);
     }
 
+    /// <summary>
+    /// Opens the garage with the current car in its slot and centred in the car list.
+    /// </summary>
     public void LoadGarage()
     {
         GaragePanel.SetActive(true);
         GameInfo.CurrentWindow = Enums.Window.Garage;
+
+        if (GameInfo.CarPrefab == null)
+        {
+            SetCarPrefab();
+        }
+        GameInfo.CarPrefab.transform.parent = GarageSlot.transform;
+        GameInfo.CarPrefab.transform.position = GarageSlot.transform.FindChild("Garage Slot").position;
+
+        foreach (CarItem car in GaragePanel.GetComponentsInChildren<CarItem>())
+        {
+            if (car.Vehicle == GameInfo.CurrentVehicle)
+            {
+                CarScroll.instance.SetSnapPoint(car);
+            }
+        }
     }
 
     public void HideGarage()
@@ -175,12 +201,57 @@ public class UIManagerMenu : MonoBehaviour
         GaragePanel.SetActive(false);
     }
 
-    public void SetCarPrefab() { }
+    /// <summary>
+    /// Makes the current vehicle's car in the garage slot, with its upgrades shown. This object is
+    /// the one that goes to the race, so it is kept kinematic in the menu.
+    /// </summary>
+    public void SetCarPrefab()
+    {
+        if (GameInfo.CarPrefab != null)
+        {
+            Destroy(GameInfo.CarPrefab);
+        }
 
+        GameInfo.CarPrefab = Instantiate(Resources.Load<GameObject>(GameInfo.CurrentVehicle.Path)) as GameObject;
+        GameInfo.CarPrefab.name = GameInfo.CurrentVehicle.PrefabName;
+        GameInfo.CarPrefab.transform.parent = GarageSlot.transform;
+        GameInfo.CarPrefab.transform.position = GarageSlot.transform.FindChild("Garage Slot").position;
+        GameInfo.CarPrefab.GetComponentInChildren<Car>().rigidbody2D.isKinematic = true;
+        GameInfo.CarPrefab.GetComponent<UpgradeGraphics>().UpdateParts(GameInfo.CurrentVehicle);
+    }
+
+    /// <summary>
+    /// Opens tuning for the current car: the car and the dude stand in the tuning slot, and the
+    /// upgrades, items and boost can show the car's and the player's state.
+    /// </summary>
     public void LoadTuning()
     {
         TuningPanel.SetActive(true);
         GameInfo.CurrentWindow = Enums.Window.Tuning;
+
+        if (GameInfo.CarPrefab == null)
+        {
+            SetCarPrefab();
+        }
+        GameInfo.CarPrefab.transform.parent = TuningSlot;
+        GameInfo.CarPrefab.transform.position = TuningSlot.position;
+
+        global::TuningPanel panel = TuningPanel.GetComponent<global::TuningPanel>();
+        panel.SetDude(DudePoint);
+        panel.Refresh();
+
+        foreach (UpgradeItem item in TuningPanel.GetComponentsInChildren<UpgradeItem>())
+        {
+            item.Refresh();
+        }
+        foreach (FreakShopItem item in TuningPanel.GetComponentsInChildren<FreakShopItem>())
+        {
+            item.Refresh();
+        }
+        foreach (BoostItem item in TuningPanel.GetComponentsInChildren<BoostItem>())
+        {
+            item.RefreshItem();
+        }
     }
 
     public void HideTuning()
@@ -188,9 +259,16 @@ public class UIManagerMenu : MonoBehaviour
         TuningPanel.SetActive(false);
     }
 
+    /// <summary>
+    /// Tuning's next: the tuning view fades out to the episode map, then the back button works again.
+    /// </summary>
     public IEnumerator FadeOutTuning()
     {
-        yield break;
+        yield return new WaitForSeconds(0.5f);
+
+        HideTuning();
+        LoadEpisodeSelector();
+        MenuEvents.instance.BackButtonDisabled = false;
     }
 
     public void LoadEpisodeSelector()
@@ -199,12 +277,27 @@ public class UIManagerMenu : MonoBehaviour
         GameInfo.CurrentWindow = Enums.Window.EpisodeSelector;
     }
 
+    /// <summary>
+    /// The map's way back: it fades out to the garage, then the back button works again.
+    /// </summary>
     public IEnumerator FadeOutEpisodeSelector()
     {
-        yield break;
+        yield return new WaitForSeconds(0.5f);
+
+        EpisodeSelectorPanel.SetActive(false);
+        LoadGarage();
+        MenuEvents.instance.BackButtonDisabled = false;
     }
 
-    public void ShowShop(Enums.Window previousWindow, Enums.CreditType creditType) { }
+    /// <summary>
+    /// Opens the shop, which returns to previousWindow, with the store's gem packs.
+    /// </summary>
+    public void ShowShop(Enums.Window previousWindow, Enums.CreditType creditType)
+    {
+        ShowWindow(ShopPanel, Enums.Window.Shop);
+        returnWindows[Enums.Window.Shop] = previousWindow;
+        ShopPanel.GetComponentInChildren<IAPItems>().InitAndFormat();
+    }
 
     public void HideShop()
     {
@@ -280,7 +373,15 @@ public class UIManagerMenu : MonoBehaviour
 
     public void ShowStatsTab() { }
 
-    public void ShowOutOfCoinsDialog(int coinsMissing, int gemsNeeded, int price) { }
+    public void ShowOutOfCoinsDialog(int coinsMissing, int gemsNeeded, int price)
+    {
+        GemDialog dialog = OutOfCoinsDialog.GetComponent<GemDialog>();
+        dialog.CoinsMissing = coinsMissing;
+        dialog.GemsNeeded = gemsNeeded;
+        // Reopened so that the dialog shows the new amounts.
+        OutOfCoinsDialog.SetActive(false);
+        ShowWindow(OutOfCoinsDialog, Enums.Window.UseGems);
+    }
 
     public void HideOutOfCoinsDialog()
     {
@@ -314,5 +415,11 @@ public class UIManagerMenu : MonoBehaviour
         HideWindow(null, Enums.Window.QuitConfirmation);
     }
 
-    public void ChangeTab(Enums.Tab tab) { }
+    public void ChangeTab(Enums.Tab tab)
+    {
+        GameInfo.CurrentTab = tab;
+        CarTab.SetActive(tab == Enums.Tab.Car);
+        CharacterTab.SetActive(tab == Enums.Tab.Character);
+        FreakTab.SetActive(tab == Enums.Tab.FreakStuff);
+    }
 }
