@@ -31,7 +31,7 @@ namespace Host
             Transform top = Make.Node("Top Bar", null, 0f, 4.5f).transform;
             ui.Credits = Make.Text("Credits Text", top, "0", null, -6f);
             ui.PremiumCredits = Make.Text("Gems Text", top, "0", null, -3f);
-            ui.Fuel = Make.Text("Fuel Text", top, "0/0", null, 0f);
+            ui.FuelIndicator = Fuel(Make.Button("Fuel Indicator", top, "fuel_button", 0f).transform);
             ui.PlayerLevel = Make.Text("Level Text", top, "1", null, 4f);
             ui.Experience = Make.Text("Experience Text", top, "0/0", null, 6f);
             ui.ExperienceBar = Make.Sprite("Experience Bar", top, 5f).transform;
@@ -49,8 +49,18 @@ namespace Host
             ui.EpisodeSelectorPanel = map.gameObject;
             ui.MapHolder = Make.Node("Map Holder", map).transform;
 
-            Options(ui);
+            Map(ui, Options(ui));
             ui.StatsPanel = Make.Window("Stats Panel", "stats_window").gameObject;
+
+            Transform fuel = Make.Window("Fuel Panel", "fuel_window");
+            ui.FuelPanel = fuel.gameObject;
+            FuelDialog dialog = fuel.gameObject.Add<FuelDialog>();
+            dialog.Price = 500;
+            dialog.CreditType = Enums.CreditType.PremiumCredits;
+            dialog.FuelIndicator = Fuel(Make.Node("Fuel Indicator", fuel, 0f, 1f).transform);
+            Make.Button("Watch Ad Button", fuel, "watch_ad_button", -2f, -1f, "UI.WatchAd");
+            dialog.UnlimitedFuelButton = Make.Button("Unlimited Fuel Button", fuel, "unlimited_fuel_button", 2f, -1f, "UI.UnlimitedFuel").gameObject;
+            Make.Text("Price Text", dialog.UnlimitedFuelButton.transform, dialog.Price.ToString(), null, 0f, -0.5f);
 
             Transform exit = Make.Node("Exit Dialog", null, 0f, 0f, true, "exit_confirmation_dialog").transform;
             ui.ExitDialog = exit.gameObject.Add<SuperDialog>();
@@ -72,7 +82,15 @@ namespace Host
             ui.LoadingMask = mask.gameObject;
         }
 
-        static void Options(UIManagerMenu ui)
+        static FuelGod Fuel(Transform indicator)
+        {
+            FuelGod fuel = indicator.gameObject.Add<FuelGod>();
+            fuel.FuelText = Make.Text("Fuel Text", indicator, "0/0");
+            fuel.TimerText = Make.Text("Fuel Timer Text", indicator, "", null, 0f, -0.4f);
+            return fuel;
+        }
+
+        static GameObject Options(UIManagerMenu ui)
         {
             Transform options = Make.Window("Options Panel", "options_window");
             ui.OptionsPanel = options.gameObject;
@@ -97,7 +115,7 @@ namespace Host
             Make.Button("More Games Button", tab, "more_games_button", -3f, -1f, "UI.MoreGames");
             Make.Button("Privacy Button", tab, "privacy_button", -1f, -1f, "UI.Privacy");
             Make.Button("Team Button", tab, "team_button", 1f, -1f, "UI.Team");
-            Make.Button("Like Button", tab, "facebook_button", 3f, -1f, "UI.Like");
+            GameObject like = Make.Button("Like Button", tab, "facebook_button", 3f, -1f, "UI.Like").gameObject;
             ui.GooglePlayConnectButton = Make.Button("Google Play Button", tab, "google_play_button", -2f, -2f, "Facebook.Login").transform.Find("Label").GetComponent<TextMesh>();
             Make.Button("Achievements Button", tab, "game_center_button", 0f, -2f, "UI.Achievements");
             ui.FacebookConnectButton = Make.Button("Facebook Connect Button", tab, "connect_facebook_button", 2f, -2f, "Facebook.Login").gameObject;
@@ -115,6 +133,7 @@ namespace Host
             scroll.ScrollCamera = Make.Camera("Scroll Camera", credits).gameObject;
             scroll.ScrollCamera.Add<ScrollCamera>();
             scroll.ScrollCamera.SetActive(false);
+            return like;
         }
 
         static void Preloader()

@@ -303,7 +303,8 @@ public class MenuEvents : MonoBehaviour {
 		{
 			currentSound = Enums.UISounds.CheckpointJingle;
 			// Restar la gasolina.
-			BellariaUtils.UseFuel(GameInfo.CurrentEpisodeData.FuelCost);
+			if (!PlayerProgression.UnlimitedFuel)
+				BellariaUtils.UseFuel(GameInfo.CurrentEpisodeData.FuelCost);
 			
 			GameInfo.PreviousWindow = Enums.Window.EpisodeSelector;
 			GameInfo.CurrentWindow = Enums.Window.Game;

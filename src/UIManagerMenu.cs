@@ -31,7 +31,7 @@ public class UIManagerMenu : MonoBehaviour
 
     public TextMesh Credits;
     public TextMesh PremiumCredits;
-    public TextMesh Fuel;
+    public FuelGod FuelIndicator;
     public TextMesh PlayerLevel;
     public TextMesh Experience;
     public Transform ExperienceBar;
@@ -133,7 +133,7 @@ public class UIManagerMenu : MonoBehaviour
     {
         Credits.text = PlayerProgression.Credits.ToString();
         PremiumCredits.text = PlayerProgression.PremiumCredits.ToString();
-        Fuel.text = BellariaUtils.GetFuelText();
+        FuelIndicator.Refresh();
         PlayerLevel.text = PlayerProgression.Level.ToString();
         Experience.text = PlayerProgression.Experience + "/" + GameInfo.ExpNeededForNextLevel;
         ExperienceBar.localScale = new Vector3(Mathf.Lerp(0, 1, (float)PlayerProgression.Experience / (float)GameInfo.ExpNeededForNextLevel), ExperienceBar.localScale.y, ExperienceBar.localScale.z);
@@ -271,10 +271,18 @@ public class UIManagerMenu : MonoBehaviour
         MenuEvents.instance.BackButtonDisabled = false;
     }
 
+    /// <summary>
+    /// Opens the episode map, scrolled back to where it was when the last race started.
+    /// </summary>
     public void LoadEpisodeSelector()
     {
         EpisodeSelectorPanel.SetActive(true);
         GameInfo.CurrentWindow = Enums.Window.EpisodeSelector;
+
+        if (GameInfo.PreviousMapPosition != 0f)
+        {
+            MapHolder.position = new Vector3(-GameInfo.PreviousMapPosition, MapHolder.position.y, MapHolder.position.z);
+        }
     }
 
     /// <summary>
@@ -339,9 +347,51 @@ public class UIManagerMenu : MonoBehaviour
         HideWindow(FuelPanel, Enums.Window.Fuel);
     }
 
+    /// <summary>
+    /// Previews GameInfo's current checkpoint: its objectives and which are done, its best time and
+    /// the fuel a race costs.
+    /// </summary>
     public void ShowLevelPreview()
     {
         ShowWindow(LevelPreviewPanel, Enums.Window.LevelPreview);
+
+        Transform preview = LevelPreviewPanel.transform;
+        CheckpointData checkpoint = GameInfo.CurrentCheckpointData;
+
+        preview.FindChild("Title Text").GetComponent<TextMesh>().text = Translatable.GetTranslation(Constants.Maps[GameInfo.CurrentEpisode], false) + " " + GameInfo.CurrentCheckpoint;
+
+        for (int i = 0; i < 3; i++)
+        {
+            Transform challenge = preview.FindChild("Challenge Container/Challenge " + (i + 1));
+            challenge.gameObject.SetActive(i < checkpoint.Objectives.Count);
+            if (i < checkpoint.Objectives.Count)
+            {
+                challenge.FindChild("Challenge Text").GetComponent<TextMesh>().text = ObjectiveText(checkpoint.Objectives[i]);
+                challenge.FindChild("Challenge OK Icon").GetComponent<SpriteRenderer>().enabled = checkpoint.Objectives[i].Done;
+            }
+        }
+
+        // A checkpoint not yet finished has no best time.
+        preview.FindChild("Best Time Text").GetComponent<TextMesh>().text = checkpoint.BestTime > 0f ? BellariaUtils.GetClockFormat(checkpoint.BestTime, Enums.ClockFormat.WatchClock) : "-";
+        preview.FindChild("Play Button/Fuel Cost Text").GetComponent<TextMesh>().text = GameInfo.CurrentEpisodeData.FuelCost.ToString();
+    }
+
+    private static string ObjectiveText(Objective objective)
+    {
+        if (objective is FastTime)
+        {
+            return Translatable.GetTranslation("Challenge.BeatTime", false) + " " + BellariaUtils.GetClockFormat((objective as FastTime).Requirement, Enums.ClockFormat.Basic);
+        }
+        if (objective is NoDamage)
+        {
+            return Translatable.GetTranslation("Challenge.NoDamage", false);
+        }
+        if (objective is BallSack)
+        {
+            string[] sacks = { "Challenge.DeliverOneSack", "Challenge.DeliverTwoSacks", "Challenge.DeliverThreeSacks" };
+            return Translatable.GetTranslation(sacks[Mathf.Clamp((int)(objective as BallSack).Requirement, 1, 3) - 1], false);
+        }
+        return Translatable.GetTranslation("Challenge.Complete", false);
     }
 
     public void HideLevelPreview()

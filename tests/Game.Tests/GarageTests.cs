@@ -3,16 +3,9 @@ using Xunit;
 
 public class GarageTests
 {
-    static void InTheGarage()
-    {
-        Launch.First();
-        PlayerProgression.TutorialCompleted = true;
-        Launch.Do("wait 2", "tap Play Button", "wait 1");
-    }
-
     static void InTuning()
     {
-        InTheGarage();
+        Launch.Garage();
         Launch.Do("tap Car 1", "wait 1");
         Assert.Equal(Enums.Window.Tuning, GameInfo.CurrentWindow);
     }
@@ -20,7 +13,7 @@ public class GarageTests
     [Fact]
     public void ACreditCarIsBoughtWithCreditsOrWithGemsForTheMissingCoins()
     {
-        InTheGarage();
+        Launch.Garage();
         FreakData.Vehicle ghetto = PlayerProgression.Vehicles[1];
         Launch.Do("tap Car 2", "wait 1");
         Assert.Same(ghetto, GameInfo.CurrentVehicle);
@@ -30,7 +23,7 @@ public class GarageTests
         Assert.True(ghetto.Bought);
         Assert.Equal(5000 - ghetto.BasePrice, PlayerProgression.Credits);
 
-        InTheGarage();
+        Launch.Garage();
         ghetto = PlayerProgression.Vehicles[1];
         PlayerProgression.Credits = 100;
         Launch.Do("tap Car 2", "wait 1", "tap Car 2");
@@ -80,7 +73,7 @@ public class GarageTests
     [Fact]
     public void AGemPackIsCreditedOnlyWhenTheStoreCompletesThePurchase()
     {
-        InTheGarage();
+        Launch.Garage();
         Launch.Do("tap Shop Button");
         Assert.Equal("$0.99", Launch.Screen("Gem Pack 1/Credit Price Text"));
         Assert.False(UIManagerMenu.instance.OutOfOrderMask.activeSelf);

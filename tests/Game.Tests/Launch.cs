@@ -12,6 +12,15 @@ public static class Launch
         Host.Program.Start();
     }
 
+    /// <summary>A first launch with the tutorial done, then play: the garage.</summary>
+    public static void Garage()
+    {
+        First();
+        PlayerProgression.TutorialCompleted = true;
+        Do("wait 2", "tap Play Button", "wait 1");
+        Assert.Equal(Enums.Window.Garage, GameInfo.CurrentWindow);
+    }
+
     /// <summary>Quits, then starts the game again on the same data folder.</summary>
     public static void Again()
     {

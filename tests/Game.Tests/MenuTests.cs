@@ -3,18 +3,10 @@ using Xunit;
 
 public class MenuTests
 {
-    static void InTheGarage()
-    {
-        Launch.First();
-        PlayerProgression.TutorialCompleted = true;
-        Launch.Do("wait 2", "tap Play Button");
-        Assert.Equal(Enums.Window.Garage, GameInfo.CurrentWindow);
-    }
-
     [Fact]
     public void EscapeClosesEachWindowBackToTheOneBefore()
     {
-        InTheGarage();
+        Launch.Garage();
         Assert.True(UIManagerMenu.instance.GaragePanel.activeSelf);
 
         Launch.Do("tap Options Button");
@@ -75,7 +67,7 @@ public class MenuTests
         Assert.True(GameInfo.Tutorial);
         Assert.Equal(Enums.Episode.Prologue, GameInfo.CurrentEpisodeData.Code);
 
-        InTheGarage();
+        Launch.Garage();
         Assert.Equal("MenuScene", Application.loadedLevelName);
     }
 }

@@ -11,7 +11,7 @@ public class StartTests
         Assert.Equal("MenuScene", Application.loadedLevelName);
         Assert.Equal("5000", Launch.Screen("Top Bar/Credits Text"));
         Assert.Equal("100", Launch.Screen("Top Bar/Gems Text"));
-        Assert.Equal("10/10", Launch.Screen("Top Bar/Fuel Text"));
+        Assert.Equal("10/10", Launch.Screen("Top Bar/Fuel Indicator/Fuel Text"));
         Assert.Equal("1", Launch.Screen("Top Bar/Level Text"));
 
         PlayerProgression.Credits = 4321;
