@@ -158,21 +158,58 @@ namespace Host
 
             GameObject body = Make.Sprite("Body", root.transform).gameObject;
             body.tag = "Player";
-            body.Add<Rigidbody2D>();
+            Rigidbody2D chassis = body.Add<Rigidbody2D>();
             body.Add<BoxCollider2D>().size = new Vector2(2f, 0.8f);
             body.Add<Car>();
+            body.Add<StatsCounter>();
             Make.Sprite("Motor", root.transform, 0.8f, 0.2f);
             Make.Sprite("Suspension Front", root.transform, 0.9f, -0.3f);
-            Make.Sprite("Wheel Front", root.transform, 1f, -0.6f);
+            Wheel("Wheel Front", root.transform, 1f, "front_tire", chassis);
             if (code != Enums.Vehicle.Third)
-            {
                 Make.Sprite("Suspension Back", root.transform, -0.9f, -0.3f);
-                Make.Sprite("Wheel Back", root.transform, -1f, -0.6f);
-            }
+            Wheel("Wheel Back", root.transform, -1f, "rear_tire", chassis);
             if (code == Enums.Vehicle.Fourth)
-                Make.Sprite("Wheel Middle", root.transform, 0f, -0.6f);
+                Wheel("Wheel Middle", root.transform, 0f, "rear_tire", chassis);
+            Driver(root.transform, chassis);
             Make.Sprite("Boost Motors", root.transform, -1.2f).gameObject.SetActive(false);
             return root;
+        }
+
+        static void Wheel(string name, Transform car, float x, string tag, Rigidbody2D chassis)
+        {
+            GameObject wheel = Make.Sprite(name, car, x, -0.6f).gameObject;
+            wheel.tag = tag;
+            wheel.Add<CircleCollider2D>();
+            wheel.Add<Rigidbody2D>();
+            wheel.Add<WheelJoint2D>().connectedBody = chassis;
+            wheel.Add<Tire>();
+            wheel.Add<SuspensionFix>();
+            wheel.Add<WheelLocationFix>();
+        }
+
+        /// <summary>The driver: his head sits on the car by a joint that lets go when he dies.</summary>
+        static void Driver(Transform car, Rigidbody2D chassis)
+        {
+            Dude dude = Make.Sprite("Dude", car, -0.2f, 0.5f).gameObject.Add<Dude>();
+            dude.Face = Make.Sprite("Face", dude.transform, 0f, 0.8f);
+            dude.NormalFace = Resources.Load<Sprite>("Art/Face Normal");
+            dude.HurtFace = Resources.Load<Sprite>("Art/Face Hurt");
+            dude.BoostFace = Resources.Load<Sprite>("Art/Face Boost");
+            dude.DeadFace = Resources.Load<Sprite>("Art/Face Dead");
+            dude.Explosion = Make.Node("Explosion", dude.transform).Add<ParticleSystem>();
+            GameObject headObject = Make.Node("Head", dude.transform, 0f, 0.8f, true, "Head");
+            headObject.Add<Rigidbody2D>();
+            headObject.Add<CircleCollider2D>().radius = 0.3f;
+            DistanceJoint2D seat = headObject.Add<DistanceJoint2D>();
+            seat.connectedBody = chassis;
+            dude.Seat = seat;
+            Head head = headObject.Add<Head>();
+            head.dude = dude;
+            head.hitParticle = Make.Node("Hit Particles", headObject.transform);
+            head.hitParticle.Add<ParticleSystem>();
+            head.HelmetHolder = Make.Node("Helmet Holder", headObject.transform);
+            Make.Sprite("Helmet", head.HelmetHolder.transform);
+            Make.Node("Helmet Particles", head.HelmetHolder.transform).Add<ParticleSystem>();
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Host
                     GameObject a = words.Count == 3 ? Find(words[1]) : null, b = words.Count == 3 ? Find(words[2]) : null;
                     if (a == null || b == null)
                         return "touch needs two objects\n";
-                    EngineHost.Trigger(a, b);
+                    EngineHost.Touch(a, b);
                     EngineHost.RunFrames(1);
                     return string.Empty;
                 case "wait":

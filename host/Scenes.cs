@@ -16,6 +16,7 @@ namespace Host
             EngineHost.Scenes.Add("SplashScene");
             EngineHost.SceneLoader = Build;
             RegisterVehicles();
+            RegisterEpisodes();
         }
 
         static void Build(string scene)
@@ -26,6 +27,7 @@ namespace Host
                 case "MenuScene": Menu(); break;
                 case "InitScene": Init(); break;
                 case "PreloaderScene": Preloader(); break;
+                case "GameScene": Game(); break;
                 default: Debug.Log("Scene " + scene + " has no objects"); break;
             }
         }

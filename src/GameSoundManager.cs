@@ -1,11 +1,44 @@
+using FMOD.Studio;
 using UnityEngine;
 
 /// <summary>
-/// Game scene counterpart of MenuSoundManager: music, ambience, engine and effects of a race.
+/// Game scene counterpart of MenuSoundManager: the episode's music (its boss music in a boss race),
+/// its ambience, the engine pitched by the car's RPM, the tire and brake loops, and the race's
+/// effects. Effects and loops follow GameInfo.SFXEnabled, music GameInfo.MusicEnabled.
 /// </summary>
 public class GameSoundManager : MonoBehaviour
 {
+    #region Inspector Variables
+
+    public FMODAsset ClickSound;
+    public FMODAsset ChingSound;
+    public FMODAsset PauseSound;
+    public FMODAsset AirScoreSound;
+    public FMODAsset FlipScoreSound;
+    public FMODAsset FanfareSound;
+    public FMODAsset VictoryWindowSound;
+    public FMODAsset SlurpSound;
+    public FMODAsset CountDownSound;
+    public FMODAsset YouSuckSound;
+    public FMODAsset RaceIsOnSound;
+    public FMODAsset ExplodeMixSound;
+    public FMODAsset StarHitSound;
+
+    #endregion Inspector Variables
+
+    #region Member Variables
+
     private static GameSoundManager _instance;
+
+    private EventInstance music;
+    private EventInstance ambience;
+    private EventInstance engine;
+    private EventInstance tires;
+    private EventInstance brakes;
+    private ParameterInstance rpm;
+    private bool paused;
+
+    #endregion
 
     public static GameSoundManager instance
     {
@@ -19,33 +52,156 @@ public class GameSoundManager : MonoBehaviour
         }
     }
 
-    public void PlayClick() { }
+    private void Start()
+    {
+        FreakData.Episode episode = GameInfo.CurrentEpisodeData;
 
-    public void PlayChing() { }
+        // The prologue has no boss music, so its own music plays in its place.
+        string musicPath = GameInfo.BossBattle && episode.BossMusicPath != string.Empty ? episode.BossMusicPath : episode.MusicPath;
+        music = FMOD_StudioSystem.instance.GetEvent(musicPath);
+        ambience = FMOD_StudioSystem.instance.GetEvent(episode.AmbientPath);
+        engine = FMOD_StudioSystem.instance.GetEvent(GameInfo.CurrentVehicle.EngineSoundPath);
+        engine.getParameter("rpm", out rpm);
+        tires = FMOD_StudioSystem.instance.GetEvent(episode.TireEffectPath);
+        brakes = FMOD_StudioSystem.instance.GetEvent(episode.BrakeEffectPath);
 
-    public void TogglePause(bool paused) { }
+        // Started even when switched off, then held paused, so switching on only unpauses them.
+        music.start();
+        ambience.start();
+        engine.start();
+        Apply();
+    }
 
-    public void PlayPauseEffect() { }
+    private void Update()
+    {
+        // The engine's pitch runs from the vehicle's MinRpm at rest to its MaxRpm at full revs.
+        float revs = CarInfo.MaxRPM > 0 ? CarInfo.RPM / CarInfo.MaxRPM : 0f;
+        rpm.setValue(Mathf.Lerp(GameInfo.CurrentVehicle.MinRpm, GameInfo.CurrentVehicle.MaxRpm, revs));
 
-    public void PlayAirScoreEffect(float intensity) { }
+        Loop(tires, CarInfo.isScreeching);
+        Loop(brakes, CarInfo.isBraking);
+        Apply();
+    }
 
-    public void PlayFlipScoreEffect() { }
+    private void Loop(EventInstance effect, bool on)
+    {
+        PLAYBACK_STATE state;
+        effect.getPlaybackState(out state);
 
-    public void PlayFanfare(bool value) { }
+        if (on && state == PLAYBACK_STATE.STOPPED)
+        {
+            effect.start();
+        }
+        else if (!on && state != PLAYBACK_STATE.STOPPED)
+        {
+            effect.stop(STOP_MODE.ALLOWFADEOUT);
+        }
+    }
 
-    public void PlayVictoryWindow() { }
+    /// <summary>
+    /// Holds music and the loops paused while the game is paused or their setting is off; the
+    /// in-race sound buttons only change the settings, so they are read every frame.
+    /// </summary>
+    private void Apply()
+    {
+        music.setPaused(paused || !GameInfo.MusicEnabled);
+        ambience.setPaused(paused || !GameInfo.SFXEnabled);
+        engine.setPaused(paused || !GameInfo.SFXEnabled);
+        tires.setPaused(paused || !GameInfo.SFXEnabled);
+        brakes.setPaused(paused || !GameInfo.SFXEnabled);
+    }
 
-    public void PlayRedBullSlurb() { }
+    private void OnDisable()
+    {
+        foreach (EventInstance loop in new EventInstance[] { music, ambience, engine, tires, brakes })
+        {
+            if (loop != null)
+            {
+                loop.stop(STOP_MODE.ALLOWFADEOUT);
+                loop.release();
+            }
+        }
+    }
 
-    public void PlayCountDownTick(int count) { }
+    private void Play(FMODAsset effect)
+    {
+        if (GameInfo.SFXEnabled)
+        {
+            FMOD_StudioSystem.instance.GetEvent(effect).start();
+        }
+    }
 
-    public void PlayYouSuckl() { }
+    public void TogglePause(bool paused)
+    {
+        this.paused = paused;
+        Apply();
+    }
 
-    public void PlayLaceIsOn() { }
+    public void PlayClick() { Play(ClickSound); }
 
-    public void PlayExplodeMix() { }
+    public void PlayChing() { Play(ChingSound); }
 
-    public void PlayStarHit() { }
+    public void PlayPauseEffect() { Play(PauseSound); }
 
-    public void PlayDestructableEffect() { }
+    /// <summary>
+    /// The intensity, from 0 up, raises the blip with the air score.
+    /// </summary>
+    public void PlayAirScoreEffect(float intensity)
+    {
+        if (GameInfo.SFXEnabled)
+        {
+            EventInstance blip = FMOD_StudioSystem.instance.GetEvent(AirScoreSound);
+            ParameterInstance level;
+            blip.getParameter("intensity", out level);
+            level.setValue(intensity);
+            blip.start();
+        }
+    }
+
+    public void PlayFlipScoreEffect() { Play(FlipScoreSound); }
+
+    public void PlayFanfare(bool value) { Play(FanfareSound); }
+
+    public void PlayVictoryWindow() { Play(VictoryWindowSound); }
+
+    public void PlayRedBullSlurb() { Play(SlurpSound); }
+
+    /// <summary>
+    /// One tick per count; 0 is the start.
+    /// </summary>
+    public void PlayCountDownTick(int count)
+    {
+        if (GameInfo.SFXEnabled)
+        {
+            EventInstance tick = FMOD_StudioSystem.instance.GetEvent(CountDownSound);
+            ParameterInstance number;
+            tick.getParameter("count", out number);
+            number.setValue(count);
+            tick.start();
+        }
+    }
+
+    public void PlayYouSuckl() { Play(YouSuckSound); }
+
+    public void PlayLaceIsOn() { Play(RaceIsOnSound); }
+
+    public void PlayExplodeMix() { Play(ExplodeMixSound); }
+
+    public void PlayStarHit() { Play(StarHitSound); }
+
+    public void PlayDestructableEffect()
+    {
+        if (GameInfo.SFXEnabled)
+        {
+            string path;
+            switch (GameInfo.CurrentEpisodeData.Code)
+            {
+                case Enums.Episode.Prologue: path = Constants.PROLOGUE_DESTRUCTABLE; break;
+                case Enums.Episode.Ghetto: path = Constants.GHETTO_DESTRUCTABLE; break;
+                case Enums.Episode.Scifi: path = Constants.SCIFI_DESTRUCTABLE; break;
+                default: path = Constants.HILLBILLY_DESTRUCTABLE; break;
+            }
+            FMOD_StudioSystem.instance.GetEvent(path).start();
+        }
+    }
 }

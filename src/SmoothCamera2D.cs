@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Follows its target in the game scene.
+/// The game camera: it follows its target smoothly, a little ahead of it and above.
 /// </summary>
 public class SmoothCamera2D : MonoBehaviour
 {
@@ -19,5 +19,24 @@ public class SmoothCamera2D : MonoBehaviour
         }
     }
 
-    public void SetTarget(Transform target) { }
+    public Vector2 Offset = new Vector2(6f, 2f);
+    [Range(0, 1)]
+    public float Slow = 0.15f;
+
+    private Transform target;
+    private Vector2 velocity;
+
+    public void SetTarget(Transform target)
+    {
+        this.target = target;
+    }
+
+    void LateUpdate()
+    {
+        if (target != null)
+        {
+            Vector2 position = Vector2.SmoothDamp(transform.position, (Vector2)target.position + Offset, ref velocity, Slow);
+            transform.position = new Vector3(position.x, position.y, transform.position.z);
+        }
+    }
 }

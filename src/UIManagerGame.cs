@@ -218,14 +218,14 @@ public class UIManagerGame : MonoBehaviour
                         // Torch speed is 65 / Length track units per second, so a longer level
                         // gives a slower torch. With Length = 650 it moves 0.1 units a second and
                         // takes 40 seconds to cross the full 4-unit track.
-                        TorchIcon.transform.Translate(Vector2.right * Time.deltaTime * (65 / RalvarexGenerator.Length));
+                        TorchIcon.transform.Translate(Vector2.right * Time.deltaTime * (65f / RalvarexGenerator.Length));
 
                         if (Fuse.localScale.x > 0)
                         {
                             // The fuse shrinks at 0.08 of the torch's speed, keeping its visible
                             // length in step with the torch. The step can overshoot below zero on
                             // the last frame, because the check only stops further shrinking.
-                            Fuse.localScale = new Vector3(Fuse.localScale.x - (Time.deltaTime * (65 / RalvarexGenerator.Length) * 0.08f), Fuse.localScale.y, Fuse.localScale.z);
+                            Fuse.localScale = new Vector3(Fuse.localScale.x - (Time.deltaTime * (65f / RalvarexGenerator.Length) * 0.08f), Fuse.localScale.y, Fuse.localScale.z);
                         }
 
                         // The 0.16 margin makes the explosion fire slightly before the torch icon

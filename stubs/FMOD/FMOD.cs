@@ -32,6 +32,8 @@ public class FMOD_StudioSystem : MonoBehaviour
         return new FMOD.Studio.EventInstance(asset == null ? null : asset.path);
     }
 
+    public FMOD.Studio.EventInstance GetEvent(string path) { return new FMOD.Studio.EventInstance(path); }
+
     public void PlayOneShot(FMODAsset asset, Vector3 position) { }
 }
 

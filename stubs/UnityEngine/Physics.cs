@@ -17,6 +17,11 @@ namespace UnityEngine
         public float angularVelocity { get; set; }
         public Vector2 centerOfMass { get; set; }
 
+        public void AddTorque(float torque)
+        {
+            angularVelocity += torque * Time.fixedDeltaTime / Mathf.Max(mass, 1e-4f);
+        }
+
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
             float scale = mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime;
@@ -24,10 +29,17 @@ namespace UnityEngine
         }
     }
 
+    public sealed class PhysicsMaterial2D : Object
+    {
+        public float friction = 0.4f;
+        public float bounciness;
+    }
+
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
         public Vector2 offset;
+        public PhysicsMaterial2D sharedMaterial;
 
         internal Vector2 Local(Vector2 world) { return transform.InverseTransformPoint(world); }
 
@@ -227,9 +239,17 @@ namespace UnityEngine
         public float angle { get; set; }
     }
 
+    public struct JointMotor2D
+    {
+        public float motorSpeed { get; set; }
+        public float maxMotorTorque { get; set; }
+    }
+
     public sealed class WheelJoint2D : AnchoredJoint2D
     {
         public JointSuspension2D suspension = new JointSuspension2D { dampingRatio = 0.7f, frequency = 2f, angle = 90f };
+        public JointMotor2D motor;
+        public bool useMotor;
     }
 
     public sealed class Physics2D

@@ -649,12 +649,20 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { Input.QueueKey(key); }
 
-        /// <summary>Physics reports that a's collider entered b's trigger; both sides hear it.</summary>
-        public static void Trigger(GameObject a, GameObject b)
+        /// <summary>
+        /// Physics reports that a touched b: a's collider entered b's trigger when either is a
+        /// trigger, else the two collided. Both sides hear it.
+        /// </summary>
+        public static void Touch(GameObject a, GameObject b)
         {
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
-            Engine.SendToObject(b, "OnTriggerEnter2D", ca);
-            Engine.SendToObject(a, "OnTriggerEnter2D", cb);
+            if ((ca != null && ca.isTrigger) || (cb != null && cb.isTrigger))
+            {
+                Engine.SendToObject(b, "OnTriggerEnter2D", ca);
+                Engine.SendToObject(a, "OnTriggerEnter2D", cb);
+            }
+            else
+                Collide(a, b, Vector2.zero, a.transform.position);
         }
 
         /// <summary>Physics reports that a left b's trigger.</summary>

@@ -21,6 +21,14 @@ public static class Launch
         Assert.Equal(Enums.Window.Garage, GameInfo.CurrentWindow);
     }
 
+    /// <summary>From the garage to the map, then Hillbilly checkpoint 1: the race.</summary>
+    public static void Race()
+    {
+        Garage();
+        Do("tap Garage Panel/Previous Button", "tap Episode 1/Checkpoint 1", "tap Level Preview Panel/Play Button", "wait 3");
+        Assert.Equal("GameScene", Application.loadedLevelName);
+    }
+
     /// <summary>Quits, then starts the game again on the same data folder.</summary>
     public static void Again()
     {
