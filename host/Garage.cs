@@ -162,6 +162,9 @@ namespace Host
             body.Add<BoxCollider2D>().size = new Vector2(2f, 0.8f);
             body.Add<Car>();
             body.Add<StatsCounter>();
+            Make.Node("Chassis", body.transform, 0f, 0f, true, "Body").Add<BoxCollider2D>().size = new Vector2(1.8f, 0.6f);
+            if (code == Enums.Vehicle.Fifth)
+                SackBed(root.transform);
             Make.Sprite("Motor", root.transform, 0.8f, 0.2f);
             Make.Sprite("Suspension Front", root.transform, 0.9f, -0.3f);
             Wheel("Wheel Front", root.transform, 1f, "front_tire", chassis);
@@ -173,6 +176,20 @@ namespace Host
             Driver(root.transform, chassis);
             Make.Sprite("Boost Motors", root.transform, -1.2f).gameObject.SetActive(false);
             return root;
+        }
+
+        /// <summary>The Escobar car's bed, with the sacks it carries.</summary>
+        static void SackBed(Transform car)
+        {
+            BoxCollider2D bed = Make.Node("Sack Bed", car, -0.8f, 0.6f).Add<BoxCollider2D>();
+            bed.isTrigger = true;
+            bed.gameObject.Add<SackCounter>();
+            for (int i = 1; i <= 3; i++)
+            {
+                GameObject sack = Make.Sprite("Sack " + i, car, -1.2f + i * 0.3f, 0.8f).gameObject;
+                sack.Add<CircleCollider2D>().radius = 0.15f;
+                sack.Add<Rigidbody2D>();
+            }
         }
 
         static void Wheel(string name, Transform car, float x, string tag, Rigidbody2D chassis)

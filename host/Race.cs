@@ -45,6 +45,9 @@ namespace Host
             ui.Fuse = Make.Sprite("Fuse", track).transform;
             ui.Countdown = Make.Text("Countdown Text", screen);
             ui.Countdown.GetComponent<MeshRenderer>().enabled = false;
+            ui.NotificationBox = Make.Node("Notification Box", screen, 0f, 2.5f).Add<NotificationBox>();
+            ui.NotificationBox.Title = Make.Text("Title Text", ui.NotificationBox.transform);
+            ui.NotificationBox.Message = Make.Text("Message Text", ui.NotificationBox.transform, "", null, 0f, -0.4f);
             ui.AirScore = ScoreText("Air Score Text", screen, 2f);
             ui.SpinScore = ScoreText("Spin Score Text", screen, 1.5f);
 
@@ -115,6 +118,7 @@ namespace Host
             }
             Make.Text("Best Time Value", Make.Node("Best Time Container", victory, 0f, -0.8f, false).transform);
             GameButton("Next Button", victory, "next_button", 2f, -2f);
+            GameButton("Retry Button", victory, "retry_button", 0f, -2f);
             GameButton("Exit Button", victory, "exit_button", -2f, -2f);
         }
 

@@ -308,9 +308,34 @@ public class CheckpointItem
 }
 
 /// <summary>
-/// The trigger at the end of a level; RalvarexGenerator gives it its id.
+/// The trigger at the end of a level; RalvarexGenerator gives it its id. The first car part to
+/// reach it while the driver lives finishes the level, or the tutorial in the prologue.
 /// </summary>
 public class Checkpoint : MonoBehaviour
 {
     public int checkPointId;
+
+    private bool reached;
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (reached || GameManager.IsDead)
+        {
+            return;
+        }
+
+        if (other.CompareTag("front_tire") || other.CompareTag("rear_tire") || other.CompareTag("Body") || other.CompareTag("Head"))
+        {
+            reached = true;
+
+            if (GameInfo.Tutorial)
+            {
+                GameEvents.instance.FinishTutorial();
+            }
+            else
+            {
+                GameEvents.instance.FinishLevel(transform);
+            }
+        }
+    }
 }

@@ -651,7 +651,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Physics reports that a touched b: a's collider entered b's trigger when either is a
-        /// trigger, else the two collided. Both sides hear it.
+        /// trigger, else the two collided and stay in contact for a step. Both sides hear it.
         /// </summary>
         public static void Touch(GameObject a, GameObject b)
         {
@@ -662,7 +662,10 @@ namespace UnityEngine
                 Engine.SendToObject(a, "OnTriggerEnter2D", cb);
             }
             else
+            {
                 Collide(a, b, Vector2.zero, a.transform.position);
+                Collide(a, b, Vector2.zero, a.transform.position, true);
+            }
         }
 
         /// <summary>Physics reports that a left b's trigger.</summary>
