@@ -167,12 +167,12 @@ namespace Host
                 SackBed(root.transform);
             Make.Sprite("Motor", root.transform, 0.8f, 0.2f);
             Make.Sprite("Suspension Front", root.transform, 0.9f, -0.3f);
-            Wheel("Wheel Front", root.transform, 1f, "front_tire", chassis);
+            PlayerWheel("Wheel Front", root.transform, 1f, "front_tire", chassis);
             if (code != Enums.Vehicle.Third)
                 Make.Sprite("Suspension Back", root.transform, -0.9f, -0.3f);
-            Wheel("Wheel Back", root.transform, -1f, "rear_tire", chassis);
+            PlayerWheel("Wheel Back", root.transform, -1f, "rear_tire", chassis);
             if (code == Enums.Vehicle.Fourth)
-                Wheel("Wheel Middle", root.transform, 0f, "rear_tire", chassis);
+                PlayerWheel("Wheel Middle", root.transform, 0f, "rear_tire", chassis);
             Driver(root.transform, chassis);
             Make.Sprite("Boost Motors", root.transform, -1.2f).gameObject.SetActive(false);
             return root;
@@ -192,13 +192,19 @@ namespace Host
             }
         }
 
-        static void Wheel(string name, Transform car, float x, string tag, Rigidbody2D chassis)
+        static GameObject Wheel(string name, Transform car, float x, string tag, Rigidbody2D chassis)
         {
             GameObject wheel = Make.Sprite(name, car, x, -0.6f).gameObject;
             wheel.tag = tag;
             wheel.Add<CircleCollider2D>();
             wheel.Add<Rigidbody2D>();
             wheel.Add<WheelJoint2D>().connectedBody = chassis;
+            return wheel;
+        }
+
+        static void PlayerWheel(string name, Transform car, float x, string tag, Rigidbody2D chassis)
+        {
+            GameObject wheel = Wheel(name, car, x, tag, chassis);
             wheel.Add<Tire>();
             wheel.Add<SuspensionFix>();
             wheel.Add<WheelLocationFix>();

@@ -11,6 +11,7 @@ namespace Host
         {
             GameInit init = Make.Node("Game Init").Add<GameInit>();
             init.TutorialObject = Make.Node("Tutorial", null, 0f, 0f, false);
+            TutorialManager tutorial = init.TutorialObject.Add<TutorialManager>();
             init.CurtainPanelObject = EngineHost.BuildAsset(Curtain);
             Make.Node("Game Manager").Add<GameManager>();
             Make.Node("Game Events").Add<GameEvents>();
@@ -78,6 +79,10 @@ namespace Host
             Make.Text("Boost Icon", Make.Sprite("Boost Sprite", ui.BoostButton.transform).transform, "0");
             ui.RPMPointer = Make.Sprite("RPM Pointer", bottom, -2f).gameObject;
             ui.SpeedPointer = Make.Sprite("Speed Pointer", bottom, 2f).gameObject;
+            tutorial.GasPedal = bottom.Find("Gas");
+            tutorial.BrakePedal = bottom.Find("Break");
+            tutorial.BoostPedal = ui.BoostButton.transform;
+            tutorial.SpeedoMeter = ui.SpeedPointer.transform;
 
             ui.PausePanel = Make.Node("Pause Panel", screen, 0f, 0f, false);
             Transform pause = ui.PausePanel.transform;
@@ -186,6 +191,8 @@ namespace Host
                     EngineHost.RegisterAsset(episode.LevelFolder + "/" + checkpoint, () => Level(code, checkpoint, boss));
                 }
                 EngineHost.RegisterAsset(folder + "/Objects/Startpoint", Startpoint);
+                if (episode.Code != Enums.Episode.Prologue && episode.Code != Enums.Episode.FreakCircus)
+                    EngineHost.RegisterAsset(folder + "/Boss", () => Boss(folder.Substring(folder.LastIndexOf('/') + 1)));
                 EngineHost.RegisterAsset(folder + "/Objects/Checkpoint", () => Trigger("Checkpoint").Add<Checkpoint>().gameObject);
                 EngineHost.RegisterAsset(folder + "/Objects/FinishLine", () => Trigger("FinishLine").Add<FinishLine>().gameObject);
                 foreach (string material in new[] { "road", "cap" })
@@ -219,7 +226,96 @@ namespace Host
             hill.Height = 0.05f;
             hill.Scale = 20f;
             generator.BlockTypes = boss ? new TerrainBlock[] { hill, Make.Node("Boss Point", level.transform).Add<BosspointBlock>() } : new TerrainBlock[] { hill };
+            if (code == Enums.Episode.Prologue)
+            {
+                // The tutorial brings in each control where the track needs it, slowing time to let the player see.
+                TrackTrigger("Brake Lesson", level.transform, 150f).Add<TimeTrigger>().Timer = 0.2f;
+                level.transform.Find("Brake Lesson").gameObject.Add<TutorialTrigger>().Shows = TutorialTrigger.Control.Brake;
+                TrackTrigger("Coin", level.transform, 250f).Add<CoinTrigger>();
+                TrackTrigger("Boost Lesson", level.transform, 350f).Add<TimeTrigger>().Timer = 0.2f;
+                level.transform.Find("Boost Lesson").gameObject.Add<TutorialTrigger>().Shows = TutorialTrigger.Control.Boost;
+                TrackTrigger("Dashboard Lesson", level.transform, 450f).Add<TutorialTrigger>().Shows = TutorialTrigger.Control.Dashboard;
+            }
             return level;
+        }
+
+        static GameObject TrackTrigger(string name, Transform level, float x)
+        {
+            BoxCollider2D area = Make.Node(name, level, x, 600f).Add<BoxCollider2D>();
+            area.size = new Vector2(2f, 200f);
+            area.isTrigger = true;
+            return area.gameObject;
+        }
+
+        /// <summary>A boss: its brain and wheels on "Car", under a root whose name holds "Boss", as FinishLine tells them apart.</summary>
+        static GameObject Boss(string episode)
+        {
+            GameObject root = Make.Node(episode + " Boss");
+            AiCarController controller = root.Add<AiCarController>();
+            root.Add<AiCarInfo>();
+            Transform car = Make.Node("Car", root.transform).transform;
+            car.gameObject.Add<AiCar>();
+            GameObject body = Make.Sprite("Body", car).gameObject;
+            Rigidbody2D chassis = body.Add<Rigidbody2D>();
+            body.Add<BoxCollider2D>().size = new Vector2(2f, 0.8f);
+            body.Add<TestBrainStart>();
+            FramePhysicsAdjustments balance = body.Add<FramePhysicsAdjustments>();
+            balance.enableCenterOfMass = true;
+            balance.centerOfMass = Make.Node("Center Of Mass", body.transform, 0f, -0.8f).transform;
+            controller.frame = body;
+            foreach (string wheel in new[] { "Wheel Front", "Wheel Back" })
+                Wheel(wheel, car, wheel == "Wheel Front" ? 1f : -1f, wheel == "Wheel Front" ? "front_tire" : "rear_tire", chassis).Add<WheelTouchingGround>().carController = controller;
+            GameObject head = Make.Node("Head", Make.Sprite("Driver", car, 0f, 0.5f).transform, 0f, 0.8f);
+            head.Add<CircleCollider2D>().radius = 0.3f;
+            HeadCollision collision = head.Add<HeadCollision>();
+            collision.hitParticle = Make.Sprite("Hit Particles", head.transform).gameObject;
+            collision.hitParticle.Add<ParticleSystem>();
+            return root;
+        }
+
+        static void Cut()
+        {
+            Make.Camera("Main Camera", null, 0f, 0f, true);
+            CutSceneManager cut = Make.Node("Cut Scene Manager").Add<CutSceneManager>();
+            cut.PrologueStrips = Art("Prologue Strip", 6);
+            cut.HillbillyStartStrips = Art("Hillbilly Start Strip", 3);
+            cut.HillbillyWinStrips = Art("Hillbilly Win Strip", 3);
+            cut.GhettoStartStrips = Art("Ghetto Start Strip", 3);
+            cut.GhettoWinStrips = Art("Ghetto Win Strip", 3);
+            cut.ScifiStartStrips = Art("Scifi Start Strip", 3);
+            cut.ScifiWinStrips = Art("Scifi Win Strip", 3);
+            cut.CommunismStartStrips = Art("Communism Start Strip", 3);
+            cut.CommunismWinStrips = Art("Communism Win Strip", 3);
+            cut.EscobarStartStrips = Art("Escobar Start Strip", 3);
+            cut.EscobarWinStrips = Art("Escobar Win Strip", 3);
+            cut.FreakCircusStartStrips = Art("Freak Circus Start Strip", 3);
+            cut.FreakCircusWinStrips = Art("Freak Circus Win Strip", 3);
+            cut.CutsceneContainer = Make.Node("Cutscene Container", cut.transform);
+            GameObject[] strips = new GameObject[6];
+            string[] names = { "First", "Second", "Third", "Fourth", "Fifth", "Sixth" };
+            for (int i = 0; i < strips.Length; i++)
+            {
+                strips[i] = Make.Node(names[i] + " Strip", i < 3 ? cut.CutsceneContainer.transform : cut.transform, (i % 3) * 4f - 4f);
+                Make.Sprite("Strip", strips[i].transform);
+            }
+            cut.FirstStrip = strips[0];
+            cut.SecondStrip = strips[1];
+            cut.ThirdStrip = strips[2];
+            cut.FourthStrip = strips[3];
+            cut.FifthStrip = strips[4];
+            cut.SixthStrip = strips[5];
+
+            CutSceneSoundManager sound = Make.Node("Cut Scene Sound Manager").Add<CutSceneSoundManager>();
+            sound.PrologueMusic = Make.Sound("Cut Scene/Prologue");
+            foreach (string episode in new[] { "Hillbilly", "Ghetto", "Scifi", "Communism", "Escobar", "FreakCircus" })
+            {
+                typeof(CutSceneSoundManager).GetField(episode + "PreMusic").SetValue(sound, Make.Sound("Cut Scene/" + episode + " Pre"));
+                typeof(CutSceneSoundManager).GetField(episode + "Music").SetValue(sound, Make.Sound("Cut Scene/" + episode));
+            }
+
+            GameObject next = Make.Text("Continue Button", null, "", "UI.Continue", 0f, -4f).gameObject;
+            next.Add<BoxCollider2D>();
+            next.Add<ButtonCutScene>();
         }
 
         static GameObject Startpoint()

@@ -28,6 +28,7 @@ namespace Host
                 case "InitScene": Init(); break;
                 case "PreloaderScene": Preloader(); break;
                 case "GameScene": Game(); break;
+                case "CutScene": Cut(); break;
                 default: Debug.Log("Scene " + scene + " has no objects"); break;
             }
         }

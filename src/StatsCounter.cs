@@ -42,6 +42,13 @@ public class StatsCounter : MonoBehaviour
     private float airTime;
     private Stats stats;
 
+    // Read before Start too: the tutorial disables this counter before it starts, and OnDisable
+    // writes the stats back.
+    void Awake()
+    {
+        stats = PlayerProgression.Stats;
+    }
+
     void Start()
     {
         stats = PlayerProgression.Stats;

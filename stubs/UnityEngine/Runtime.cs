@@ -553,7 +553,9 @@ namespace UnityEngine
             frameCount++;
             Time.Advance();
             Input.BeginFrame();
-            foreach (MonoBehaviour script in scripts.ToArray())
+            // Only scripts enabled before this frame start now; one enabled by another's Start
+            // waits for the next frame.
+            foreach (MonoBehaviour script in scripts.Where(s => s.live && !s.started).ToArray())
                 if (script.live && !script.started && !script.destroyed)
                 {
                     script.started = true;

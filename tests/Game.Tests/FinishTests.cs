@@ -91,12 +91,17 @@ public class FinishTests
     }
 
     [Fact]
-    public void TheProloguesCheckpointFinishesTheTutorial()
+    public void TheProloguesCheckpointFinishesTheTutorialThroughItsCutSceneToTheGarage()
     {
         Launch.First();
         Launch.Do("wait 2", "tap Play Button", "wait 3", "touch \"Wheel Front\" Checkpoint", "wait 3");
         Assert.Equal("CutScene", Application.loadedLevelName);
         Assert.NotEqual(Enums.Window.Victory, GameInfo.CurrentWindow);
         Assert.Equal(0f, PlayerProgression.Episodes[0].Checkpoints[0].BestTime);
+        Assert.True(PlayerProgression.TutorialCompleted);
+        Assert.Same(PlayerProgression.Vehicles[0], GameInfo.CurrentVehicle);
+
+        Launch.Do("wait 8", "tap Continue Button", "wait 2");
+        Assert.Equal(Enums.Window.Garage, GameInfo.CurrentWindow);
     }
 }

@@ -42,7 +42,7 @@ public static class Launch
         foreach (string command in commands)
         {
             Assert.Equal(string.Empty, Host.Program.Run(command));
-            Assert.Empty(EngineHost.Errors);
+            Assert.True(EngineHost.Errors.Count == 0, string.Join("\n", EngineHost.Errors));
         }
     }
 
