@@ -50,7 +50,7 @@ namespace Host
             ui.MapHolder = Make.Node("Map Holder", map).transform;
 
             Map(ui, Options(ui));
-            ui.StatsPanel = Make.Window("Stats Panel", "stats_window").gameObject;
+            Stats(ui);
 
             Transform fuel = Make.Window("Fuel Panel", "fuel_window");
             ui.FuelPanel = fuel.gameObject;

@@ -1,13 +1,25 @@
 /// <summary>
-/// Google Play sign-in and achievements.
+/// Google Play sign-in and achievements, through the Android Native plug-in.
 /// </summary>
 public class CloudPlayServices : SA_Singleton<CloudPlayServices>
 {
-    public void Init() { }
+    public void Init()
+    {
+        GooglePlayConnection.instance.Connect();
+    }
 
-    public void Disconnect() { }
+    public void Disconnect()
+    {
+        GooglePlayConnection.instance.Disconnect();
+    }
 
-    public void ShowAchievementsUI() { }
+    public void ShowAchievementsUI()
+    {
+        GooglePlayManager.instance.ShowAchievementsUI();
+    }
 
-    public void ReportAchievement(string id) { }
+    public void ReportAchievement(string id)
+    {
+        GooglePlayManager.instance.ReportAchievement(id);
+    }
 }

@@ -419,9 +419,15 @@ public class UIManagerMenu : MonoBehaviour
         HideWindow(StatsPanel, Enums.Window.Stats);
     }
 
-    public void ShowAchievementsTab() { }
+    public void ShowAchievementsTab()
+    {
+        StatsPanel.GetComponent<StatsDialog>().SwitchTab(Enums.StatsTab.Achievements);
+    }
 
-    public void ShowStatsTab() { }
+    public void ShowStatsTab()
+    {
+        StatsPanel.GetComponent<StatsDialog>().SwitchTab(Enums.StatsTab.Stats);
+    }
 
     public void ShowOutOfCoinsDialog(int coinsMissing, int gemsNeeded, int price)
     {
