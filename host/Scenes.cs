@@ -29,6 +29,7 @@ namespace Host
                 case "PreloaderScene": Preloader(); break;
                 case "GameScene": Game(); break;
                 case "CutScene": Cut(); break;
+                case "DailyScene": Daily(); break;
                 default: Debug.Log("Scene " + scene + " has no objects"); break;
             }
         }

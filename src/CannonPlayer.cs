@@ -1,22 +1,124 @@
 using UnityEngine;
 
 /// <summary>
-/// The daily challenge's cannon, on "Cannon".
+/// The daily challenge's cannon, on "Cannon": while it is ready, a tap fires the driver along the
+/// barrel's angle and starts the five-second timer. Each diamond he catches pays DiamondReward gems;
+/// landing, the net or the end of the timer finishes the game once, shows what was won, saves and
+/// returns to the episode map.
 /// </summary>
 public class CannonPlayer : MonoBehaviour
 {
-    public bool isCannonReadyToShot()
+    public int DiamondReward = 5;
+    public float Power = 30f;
+    // The driver's parts, fired together; the first is his head, which the camera follows.
+    public Rigidbody2D[] Driver;
+    public SpriteRenderer Face;
+    public Sprite HurtFace;
+    public GameObject ResultWindow;
+    public TextMesh ResultText;
+
+    private bool fired;
+    private bool finished;
+    private int diamonds;
+
+    void Start()
     {
-        return false;
+        // Opens the curtain the menu closed on the way here.
+        CurtainPanel.instance.Toggle();
     }
 
-    public void pickDiamond(GameObject diamond) { }
+    public bool isCannonReadyToShot()
+    {
+        return !fired;
+    }
 
-    public void GameFinish() { }
+    void Update()
+    {
+        if (!fired && Input.GetMouseButtonDown(0))
+        {
+            Fire();
+        }
+        else if (fired && !finished && CannonRotator.Timer < 0f)
+        {
+            GameFinish();
+        }
+    }
 
-    public void InjurePlayer() { }
+    private void Fire()
+    {
+        fired = true;
+        float angle = CannonRotator.Angle * Mathf.Deg2Rad;
+        Vector2 shot = new Vector2(Mathf.Cos(angle), Mathf.Sin(angle)) * Power;
 
-    public void PlayHeadHitSound(float force) { }
+        foreach (Rigidbody2D part in Driver)
+        {
+            part.isKinematic = false;
+            part.velocity = shot;
+        }
 
-    public void PlayRopeBreakSound() { }
+        DailySoundManager.instance.PlayCannonBoom();
+        CannonRotator.ResetTimer();
+        CannonRotator.StartTimer();
+        GameObject.Find("Main Camera").GetComponent<SmoothCameraDailyBonus>().setNewTarget(Driver[0].transform);
+    }
+
+    public void pickDiamond(GameObject diamond)
+    {
+        // A picked diamond is hidden, and pays nothing again.
+        if (!diamond.activeSelf)
+        {
+            return;
+        }
+
+        diamond.SetActive(false);
+        diamonds++;
+        PlayerProgression.PremiumCredits += DiamondReward;
+        DailySoundManager.instance.PlayPickDiamond();
+    }
+
+    public void GameFinish()
+    {
+        if (finished)
+        {
+            return;
+        }
+        finished = true;
+        CannonRotator.StopTimer();
+
+        ResultWindow.SetActive(true);
+        ResultText.text = (diamonds * DiamondReward).ToString();
+        DailySoundManager.instance.PlayWindowShow();
+        BellariaUtils.SavePlayerData();
+
+        GameInfo.PreviousWindow = Enums.Window.Daily;
+        GameInfo.CurrentWindow = Enums.Window.EpisodeSelector;
+        GameInfo.NextScene = Enums.Scene.Menu;
+        Invoke("Leave", 2f);
+    }
+
+    private void Leave()
+    {
+        CurtainPanel.instance.Toggle();
+        Invoke("LoadPreloader", 0.75f);
+    }
+
+    private void LoadPreloader()
+    {
+        Application.LoadLevel("PreloaderScene");
+    }
+
+    public void InjurePlayer()
+    {
+        Face.sprite = HurtFace;
+    }
+
+    public void PlayHeadHitSound(float force)
+    {
+        DailySoundManager.instance.PlayHeadHitEffect(force);
+    }
+
+    public void PlayRopeBreakSound()
+    {
+        DailySoundManager.instance.PlayRope();
+    }
 }
