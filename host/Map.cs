@@ -10,6 +10,13 @@ namespace Host
             Transform panel = ui.EpisodeSelectorPanel.transform;
             EpisodePanel map = panel.gameObject.Add<EpisodePanel>();
             map.FacebookLikeButton = likeButton;
+            map.FacebookFriendPrefab = EngineHost.BuildAsset(() =>
+            {
+                FacebookFriend friend = Make.Node("Facebook Friend").Add<FacebookFriend>();
+                friend.Name = Make.Text("Name Text", friend.transform, "", null, 0f, 0.5f);
+                friend.ProfilePicture = Make.Sprite("Profile Picture", friend.transform);
+                return friend.gameObject;
+            });
             ui.CheckpointIcons = new Sprite[] { Resources.Load<Sprite>("Art/Checkpoint Current"), Resources.Load<Sprite>("Art/Checkpoint Locked"), Resources.Load<Sprite>("Art/Checkpoint Open") };
             ui.StarIcons = new Sprite[4];
             for (int stars = 0; stars < ui.StarIcons.Length; stars++)

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Parse;
 
 /// <summary>
 /// A Facebook friend and the progress stored for them.
@@ -8,11 +9,12 @@ public class BackendFriend
 {
     public string name;
     public Texture2D picture;
-    public Parse.ParseObject gameData;
+    public ParseObject gameData;
 }
 
 /// <summary>
-/// Signs in through Facebook and Parse, and keeps the friends and their progress.
+/// Signs in through Facebook and Parse, keeps the friends and their progress, and stores the
+/// player's progress where the friends read it.
 /// </summary>
 public class Backend : MonoBehaviour
 {
@@ -32,9 +34,98 @@ public class Backend : MonoBehaviour
 
     public List<BackendFriend> friends = new List<BackendFriend>();
 
-    public void Login() { }
+    /// <summary>
+    /// With Facebook signed in: signs in to Parse as the Facebook user and loads the friends with
+    /// the progress stored for them.
+    /// </summary>
+    public void Login()
+    {
+        ParseUser user = ParseUser.LogIn(FB.UserId);
+        if (!user.ContainsKey("gameData"))
+        {
+            user["gameData"] = new ParseObject();
+        }
+        Feisbuuk.facebookName = FB.UserName;
 
-    public void ToggleLogin() { }
+        friends = new List<BackendFriend>();
+        foreach (FBFriend friend in FB.Friends)
+        {
+            ParseUser friendUser = ParseUser.Query(friend.id);
+            friends.Add(new BackendFriend
+            {
+                name = friend.name,
+                picture = new Texture2D { name = friend.id },
+                gameData = friendUser != null && friendUser.ContainsKey("gameData") ? friendUser["gameData"] as ParseObject : null
+            });
+        }
 
-    public void PlayerProgressed() { }
+        Refresh(true);
+    }
+
+    public void ToggleLogin()
+    {
+        if (FB.IsLoggedIn)
+        {
+            FB.Logout();
+            ParseUser.LogOut();
+            Refresh(false);
+        }
+        else
+        {
+            FB.Login("public_profile,user_friends", result =>
+            {
+                if (FB.IsLoggedIn)
+                {
+                    Login();
+                }
+                else
+                {
+                    Refresh(false);
+                }
+            });
+        }
+    }
+
+    private void Refresh(bool loggedIn)
+    {
+        UIManagerMenu.instance.SetLoadingMask(false, "Facebook.Processing");
+        UIManagerMenu.instance.SetFacebookButtons(loggedIn);
+        if (EpisodePanel.instance != null)
+        {
+            EpisodePanel.instance.Refresh();
+        }
+    }
+
+    /// <summary>
+    /// Stores where the player goes on next, and brags to each friend this progress has passed.
+    /// </summary>
+    public void PlayerProgressed()
+    {
+        ParseObject gameData = ParseUser.CurrentUser["gameData"] as ParseObject;
+        int episode = PlayerProgression.LastActiveEpisode;
+        int checkpoint = PlayerProgression.LastActiveCheckpoint;
+        int before = Progress(gameData);
+
+        gameData["episode"] = episode;
+        gameData["checkpoint"] = checkpoint;
+
+        for (int i = 0; i < friends.Count; i++)
+        {
+            int friendProgress = Progress(friends[i].gameData);
+            if (friendProgress >= 0 && friendProgress >= before && friendProgress < Progress(gameData))
+            {
+                Feisbuuk.BragPassing(new Feisbuuk.FacebookUser { Name = friends[i].name, UserId = FB.Friends[i].id });
+            }
+        }
+    }
+
+    // Orders progress by episode, then checkpoint; none stored counts as before everything.
+    private static int Progress(ParseObject gameData)
+    {
+        if (gameData == null || !gameData.ContainsKey("episode") || !gameData.ContainsKey("checkpoint"))
+        {
+            return -1;
+        }
+        return gameData.Get<int>("episode") * 100 + gameData.Get<int>("checkpoint");
+    }
 }

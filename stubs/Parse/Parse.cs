@@ -1,5 +1,5 @@
-// Stand-in for the Parse SDK. Parse is the game's server and is not rebuilt: objects keep their values
-// in memory and no user is signed in.
+// Stand-in for the Parse SDK. Parse is the game's server and is not rebuilt: users and their objects
+// are kept in memory for the run.
 using System;
 using System.Collections.Generic;
 
@@ -22,6 +22,29 @@ namespace Parse
 
     public class ParseUser : ParseObject
     {
+        static Dictionary<string, ParseUser> users = new Dictionary<string, ParseUser>();
+
         public static ParseUser CurrentUser { get; private set; }
+
+        public string Username { get; private set; }
+
+        /// <summary>Signs the user in, signing them up first when the server does not know them.</summary>
+        public static ParseUser LogIn(string username)
+        {
+            ParseUser user = Query(username);
+            if (user == null)
+                users[username] = user = new ParseUser { Username = username };
+            CurrentUser = user;
+            return user;
+        }
+
+        public static void LogOut() { CurrentUser = null; }
+
+        /// <summary>The user with that name, or null.</summary>
+        public static ParseUser Query(string username)
+        {
+            ParseUser user;
+            return users.TryGetValue(username, out user) ? user : null;
+        }
     }
 }

@@ -52,7 +52,7 @@ public static class Fresh
     {
         if (value is Array)
             return ((Array)value).Clone();
-        if (value is IList && value.GetType().IsGenericType)
+        if ((value is IList || value is IDictionary) && value.GetType().IsGenericType)
             return Activator.CreateInstance(value.GetType(), value);
         return value;
     }

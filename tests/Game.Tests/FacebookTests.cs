@@ -1,0 +1,57 @@
+using System.Linq;
+using Parse;
+using UnityEngine;
+using Xunit;
+
+public class FacebookTests
+{
+    static void Connect()
+    {
+        Launch.Do("tap Options Button", "tap Facebook Connect Button", "wait 1", "key Escape");
+        Assert.True(FB.IsLoggedIn);
+        Assert.NotNull(ParseUser.CurrentUser);
+    }
+
+    [Fact]
+    public void AConnectedPlayerSeesTheFriendsProgressOnTheMapUntilDisconnecting()
+    {
+        Launch.Garage();
+        FB.Friends.Add(new FBFriend { id = "friend-1", name = "Anna" });
+        FB.Friends.Add(new FBFriend { id = "friend-2", name = "Ben" });
+        ParseObject progress = new ParseObject();
+        progress["episode"] = 1;
+        progress["checkpoint"] = 3;
+        ParseUser.LogIn("friend-1")["gameData"] = progress;
+        ParseUser.LogOut();
+
+        Connect();
+        Launch.Do("tap Garage Panel/Previous Button");
+        FacebookFriend[] shown = Object.FindObjectsOfType<FacebookFriend>();
+        Assert.Equal("Anna", shown.Single().Name.text);
+        Assert.Equal("Checkpoint 3", shown.Single().transform.parent.name);
+        Assert.Equal("Episode 1", shown.Single().transform.parent.parent.name);
+
+        Launch.Do("tap Options Button", "tap Facebook Logout Button", "wait 1");
+        Assert.False(FB.IsLoggedIn);
+        Assert.Empty(Object.FindObjectsOfType<FacebookFriend>());
+    }
+
+    [Fact]
+    public void FinishingACheckpointStoresTheProgressOnlyWhileSignedIn()
+    {
+        Launch.Garage();
+        Connect();
+        Launch.Do("tap Garage Panel/Previous Button", "tap Episode 1/Checkpoint 1", "tap Level Preview Panel/Play Button", "wait 3");
+        GameManager.AscendingTimer = 60f;
+        Launch.Do("touch \"Wheel Front\" Checkpoint", "wait 1");
+        ParseObject gameData = ParseUser.CurrentUser["gameData"] as ParseObject;
+        Assert.Equal(1, gameData.Get<int>("episode"));
+        Assert.Equal(2, gameData.Get<int>("checkpoint"));
+
+        Launch.Race();
+        GameManager.AscendingTimer = 60f;
+        Launch.Do("touch \"Wheel Front\" Checkpoint", "wait 1");
+        Assert.Null(ParseUser.CurrentUser);
+        Assert.Null(ParseUser.Query(FB.UserId));
+    }
+}
