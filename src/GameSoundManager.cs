@@ -143,20 +143,22 @@ public class GameSoundManager : MonoBehaviour
 
     public void PlayPauseEffect() { Play(PauseSound); }
 
-    /// <summary>
-    /// The intensity, from 0 up, raises the blip with the air score.
-    /// </summary>
-    public void PlayAirScoreEffect(float intensity)
+    private void Play(FMODAsset effect, string parameter, float value)
     {
         if (GameInfo.SFXEnabled)
         {
-            EventInstance blip = FMOD_StudioSystem.instance.GetEvent(AirScoreSound);
+            EventInstance sound = FMOD_StudioSystem.instance.GetEvent(effect);
             ParameterInstance level;
-            blip.getParameter("intensity", out level);
-            level.setValue(intensity);
-            blip.start();
+            sound.getParameter(parameter, out level);
+            level.setValue(value);
+            sound.start();
         }
     }
+
+    /// <summary>
+    /// The intensity, from 0 up, raises the blip with the air score.
+    /// </summary>
+    public void PlayAirScoreEffect(float intensity) { Play(AirScoreSound, "intensity", intensity); }
 
     public void PlayFlipScoreEffect() { Play(FlipScoreSound); }
 
@@ -169,17 +171,7 @@ public class GameSoundManager : MonoBehaviour
     /// <summary>
     /// One tick per count; 0 is the start.
     /// </summary>
-    public void PlayCountDownTick(int count)
-    {
-        if (GameInfo.SFXEnabled)
-        {
-            EventInstance tick = FMOD_StudioSystem.instance.GetEvent(CountDownSound);
-            ParameterInstance number;
-            tick.getParameter("count", out number);
-            number.setValue(count);
-            tick.start();
-        }
-    }
+    public void PlayCountDownTick(int count) { Play(CountDownSound, "count", count); }
 
     public void PlayYouSuckl() { Play(YouSuckSound); }
 

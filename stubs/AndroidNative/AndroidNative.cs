@@ -13,15 +13,7 @@ public abstract class SA_Singleton<T> : MonoBehaviour where T : MonoBehaviour
         get
         {
             if (current == null)
-            {
-                current = FindObjectOfType<T>();
-                if (current == null)
-                {
-                    GameObject go = new GameObject(typeof(T).Name);
-                    DontDestroyOnLoad(go);
-                    current = go.AddComponent<T>();
-                }
-            }
+                current = FindObjectOfType<T>() ?? PluginObject.Create<T>();
             return current;
         }
     }

@@ -18,21 +18,17 @@ public class FMOD_StudioSystem : MonoBehaviour
         get
         {
             if (system == null)
-            {
-                GameObject go = new GameObject("FMOD_StudioSystem");
-                DontDestroyOnLoad(go);
-                system = go.AddComponent<FMOD_StudioSystem>();
-            }
+                system = PluginObject.Create<FMOD_StudioSystem>();
             return system;
         }
     }
 
     public FMOD.Studio.EventInstance GetEvent(FMODAsset asset)
     {
-        return new FMOD.Studio.EventInstance(asset == null ? null : asset.path);
+        return new FMOD.Studio.EventInstance();
     }
 
-    public FMOD.Studio.EventInstance GetEvent(string path) { return new FMOD.Studio.EventInstance(path); }
+    public FMOD.Studio.EventInstance GetEvent(string path) { return new FMOD.Studio.EventInstance(); }
 
     public void PlayOneShot(FMODAsset asset, Vector3 position) { }
 }
@@ -59,17 +55,11 @@ namespace FMOD.Studio
         bool paused;
         float volume = 1f;
 
-        public EventInstance(string path) { this.path = path; }
-
-        public string path { get; private set; }
-
         public FMOD.RESULT start() { state = PLAYBACK_STATE.PLAYING; return FMOD.RESULT.OK; }
         public FMOD.RESULT stop(STOP_MODE mode) { state = PLAYBACK_STATE.STOPPED; return FMOD.RESULT.OK; }
         public FMOD.RESULT release() { return FMOD.RESULT.OK; }
         public FMOD.RESULT setPaused(bool paused) { this.paused = paused; return FMOD.RESULT.OK; }
-        public FMOD.RESULT getPaused(out bool paused) { paused = this.paused; return FMOD.RESULT.OK; }
         public FMOD.RESULT setVolume(float volume) { this.volume = volume; return FMOD.RESULT.OK; }
-        public FMOD.RESULT getVolume(out float volume) { volume = this.volume; return FMOD.RESULT.OK; }
         public FMOD.RESULT getPlaybackState(out PLAYBACK_STATE state) { state = this.state; return FMOD.RESULT.OK; }
 
         public FMOD.RESULT getParameter(string name, out ParameterInstance instance)
@@ -85,6 +75,5 @@ namespace FMOD.Studio
         float value;
 
         public FMOD.RESULT setValue(float value) { this.value = value; return FMOD.RESULT.OK; }
-        public FMOD.RESULT getValue(out float value) { value = this.value; return FMOD.RESULT.OK; }
     }
 }

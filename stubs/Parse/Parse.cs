@@ -26,14 +26,12 @@ namespace Parse
 
         public static ParseUser CurrentUser { get; private set; }
 
-        public string Username { get; private set; }
-
         /// <summary>Signs the user in, signing them up first when the server does not know them.</summary>
         public static ParseUser LogIn(string username)
         {
             ParseUser user = Query(username);
             if (user == null)
-                users[username] = user = new ParseUser { Username = username };
+                users[username] = user = new ParseUser();
             CurrentUser = user;
             return user;
         }

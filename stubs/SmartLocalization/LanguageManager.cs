@@ -26,11 +26,7 @@ namespace SmartLocalization
             get
             {
                 if (current == null)
-                {
-                    GameObject go = new GameObject("LanguageManager");
-                    DontDestroyOnLoad(go);
-                    current = go.AddComponent<LanguageManager>();
-                }
+                    current = PluginObject.Create<LanguageManager>();
                 return current;
             }
         }

@@ -10,11 +10,7 @@ public class UniRate : MonoBehaviour
         get
         {
             if (current == null)
-            {
-                GameObject go = new GameObject("UniRate");
-                DontDestroyOnLoad(go);
-                current = go.AddComponent<UniRate>();
-            }
+                current = PluginObject.Create<UniRate>();
             return current;
         }
     }

@@ -269,12 +269,11 @@ namespace UnityEngine
 
         public Vector2 position { get { return at; } }
         public TouchPhase phase { get { return state; } }
-        public int fingerId { get; internal set; }
     }
 
     public sealed class Input
     {
-        sealed class Held { public GameObject target; public int finger, age = -1; public bool ended, shownEnded; }
+        sealed class Held { public GameObject target; public int age = -1; public bool ended, shownEnded; }
 
         static readonly List<KeyCode> queuedKeys = new List<KeyCode>();
         static readonly List<KeyCode> keysDown = new List<KeyCode>(), keysUp = new List<KeyCode>();
@@ -282,7 +281,6 @@ namespace UnityEngine
         static readonly List<Held> held = new List<Held>();
         static bool mouseDown, mouseUp;
         static GameObject pressed;
-        static int nextFinger;
 
         public static Vector3 mousePosition { get; private set; }
 
@@ -323,7 +321,7 @@ namespace UnityEngine
         {
             if (!Clickable(go))
                 return false;
-            held.Add(new Held { target = go, finger = nextFinger++ });
+            held.Add(new Held { target = go });
             queuedMouse.Add(new KeyValuePair<GameObject, bool>(go, true));
             return true;
         }
@@ -401,8 +399,7 @@ namespace UnityEngine
                 return held.Where(h => h.age >= 0).Select(h => new Touch
                 {
                     at = h.target.destroyed ? Vector2.zero : (Vector2)ScreenPointOf(h.target),
-                    state = h.ended ? TouchPhase.Ended : h.age == 0 ? TouchPhase.Began : TouchPhase.Stationary,
-                    fingerId = h.finger
+                    state = h.ended ? TouchPhase.Ended : h.age == 0 ? TouchPhase.Began : TouchPhase.Stationary
                 }).ToArray();
             }
         }
@@ -431,7 +428,6 @@ namespace UnityEngine
     {
         internal bool done;
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0f; } }
     }
 
     public sealed class AssetBundle : Object

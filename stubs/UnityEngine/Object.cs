@@ -359,7 +359,6 @@ namespace UnityEngine
 
         public Vector3 right { get { return RotateZ(new Vector3(1f, 0f, 0f), WorldZ); } }
         public Vector3 up { get { return RotateZ(new Vector3(0f, 1f, 0f), WorldZ); } }
-        public int childCount { get { return children.Count; } }
 
         public Transform parent
         {

@@ -34,33 +34,18 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-
-        public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
-
-        public Color GetColor(string propertyName)
-        {
-            Color c;
-            return colors.TryGetValue(propertyName, out c) ? c : Color.white;
-        }
+        public void SetColor(string propertyName, Color color) { }
     }
 
-    public class Texture : Object
-    {
-        public int width = 80;
-        public int height = 80;
-    }
+    public class Texture : Object { }
 
     public sealed class Texture2D : Texture { }
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, name = texture == null ? "Sprite" : texture.name };
+            return new Sprite { name = texture == null ? "Sprite" : texture.name };
         }
     }
 
@@ -130,17 +115,13 @@ namespace UnityEngine
 
     public sealed class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public sealed class Animator : Behaviour
     {
-        public string state { get; private set; }
-        public string lastTrigger { get; private set; }
-
-        public void Play(string stateName) { state = stateName; }
-        public void SetTrigger(string name) { lastTrigger = name; }
+        public void Play(string stateName) { }
+        public void SetTrigger(string name) { }
     }
 
     public class GUIStyle { }

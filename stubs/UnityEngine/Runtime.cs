@@ -598,7 +598,6 @@ namespace UnityEngine
 
         public static IList<Exception> Errors { get { return Engine.errors; } }
         public static bool QuitRequested { get { return Engine.quitRequested; } }
-        public static int FrameCount { get { return Engine.frameCount; } }
         public const int FramesPerSecond = 60;
 
         /// <summary>Destroys every object and clears the loop, input, time and loaded assets.</summary>
@@ -670,13 +669,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Physics reports that a left b's trigger.</summary>
-        public static void TriggerExit(GameObject a, GameObject b)
-        {
-            Engine.SendToObject(b, "OnTriggerExit2D", a.GetComponent<Collider2D>());
-            Engine.SendToObject(a, "OnTriggerExit2D", b.GetComponent<Collider2D>());
-        }
-
         /// <summary>Physics reports a contact between a and b at the point with the given relative velocity.</summary>
         public static void Collide(GameObject a, GameObject b, Vector2 relativeVelocity, Vector2 point, bool stay = false)
         {
@@ -704,12 +696,5 @@ namespace UnityEngine
         }
 
         public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
-
-        /// <summary>Every scene object, active or not, in hierarchy order.</summary>
-        public static IEnumerable<GameObject> AllObjects()
-        {
-            foreach (Object o in Engine.Find(typeof(GameObject), true))
-                yield return (GameObject)o;
-        }
     }
 }

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -42,10 +41,8 @@ public class AchievementTests
     [Fact]
     public void TheStatsTabShowsTheSavedStats()
     {
-        CultureInfo machine = CultureInfo.CurrentCulture;
-        try
+        Launch.InCulture("en-US", () =>
         {
-            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             Launch.First();
             PlayerProgression.Stats.MetersTravelled = 1234.5f;
             PlayerProgression.Stats.Deaths = 3;
@@ -53,11 +50,7 @@ public class AchievementTests
             Assert.Equal("1234.50 m", Launch.Screen("Stats Container/Meters Text"));
             Assert.Equal("3", Launch.Screen("Stats Container/Deaths Text"));
             Assert.Null(Launch.Screen("FrontFlip Achievement/Title Text"));
-        }
-        finally
-        {
-            CultureInfo.CurrentCulture = machine;
-        }
+        });
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -43,6 +44,22 @@ public static class Launch
         {
             Assert.Equal(string.Empty, Host.Program.Run(command));
             Assert.True(EngineHost.Errors.Count == 0, string.Join("\n", EngineHost.Errors));
+        }
+    }
+
+    /// <summary>Runs the test with the machine set to the given culture.</summary>
+    public static void InCulture(string culture, System.Action test)
+    {
+        CultureInfo machine = CultureInfo.CurrentCulture, ui = CultureInfo.CurrentUICulture;
+        try
+        {
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(culture);
+            test();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = machine;
+            CultureInfo.CurrentUICulture = ui;
         }
     }
 

@@ -1,4 +1,3 @@
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -24,23 +23,18 @@ public class StartTests
     [Fact]
     public void TheStoredLanguageIsShownAndAnUnavailableMachineLanguageFallsBackToEnglish()
     {
-        CultureInfo machine = CultureInfo.CurrentUICulture;
-        try
+        Launch.InCulture("en-US", () =>
         {
-            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             Fresh.Start();
             PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
             Host.Program.Start();
             Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
-
-            CultureInfo.CurrentUICulture = new CultureInfo("sv-SE");
+        });
+        Launch.InCulture("sv-SE", () =>
+        {
             Launch.First();
             Assert.Equal("en", PlayerPrefs.GetString("CURRENT_LANGUAGE"));
             Assert.Equal("PLAY", Launch.Screen("Play Button/Label"));
-        }
-        finally
-        {
-            CultureInfo.CurrentUICulture = machine;
-        }
+        });
     }
 }
