@@ -8,7 +8,8 @@ using UnityEngine;
 /// </summary>
 public class CannonPlayer : MonoBehaviour
 {
-    public int DiamondReward = 5;
+    // Read from Resources/Daily.txt.
+    public int DiamondReward { get; private set; }
     public float Power = 30f;
     // The driver's parts, fired together; the first is his head, which the camera follows.
     public Rigidbody2D[] Driver;
@@ -23,6 +24,14 @@ public class CannonPlayer : MonoBehaviour
 
     void Start()
     {
+        foreach (string line in (Resources.Load("Daily") as TextAsset).text.Split('\n'))
+        {
+            if (line.StartsWith("DiamondReward="))
+            {
+                DiamondReward = int.Parse(line.Substring("DiamondReward=".Length));
+            }
+        }
+
         // Opens the curtain the menu closed on the way here.
         CurtainPanel.instance.Toggle();
     }
