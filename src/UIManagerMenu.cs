@@ -47,7 +47,6 @@ public class UIManagerMenu : MonoBehaviour
     public GameObject StatsPanel;
     public GameObject OutOfCoinsDialog;
     public GameObject BuyGemDialog;
-    public GameObject BuyDialog;
     public SuperDialog ExitDialog;
     public GameObject LoadingMask;
     public TextMesh LoadingText;
@@ -456,7 +455,7 @@ public class UIManagerMenu : MonoBehaviour
 
     public void HideBuyDialog()
     {
-        HideWindow(BuyDialog, Enums.Window.BuyDialog);
+        HideWindow(null, Enums.Window.BuyDialog);
     }
 
     public void ShowExitConfirmationDialog()
