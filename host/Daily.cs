@@ -9,7 +9,7 @@ namespace Host
         static void Daily()
         {
             Camera camera = Make.Camera("Main Camera", null, 0f, 0f, true);
-            SmoothCameraDailyBonus follow = camera.gameObject.Add<SmoothCameraDailyBonus>();
+            camera.gameObject.Add<SmoothCameraDailyBonus>().Offset = Vector2.zero;
             DailySoundManager sound = Make.Node("Daily Sound Manager").Add<DailySoundManager>();
             sound.CannonBoom = Make.Sound("Daily/Cannon Boom");
             sound.DailyMusic = Make.Sound("Daily/Music");
@@ -38,7 +38,6 @@ namespace Host
             }
             player.Face = Make.Sprite("Face", head.transform);
             player.HurtFace = Resources.Load<Sprite>("Art/Face Hurt");
-            follow.Target = head.transform;
 
             for (int i = 0; i < 5; i++)
             {

@@ -277,19 +277,17 @@ namespace Host
         {
             Make.Camera("Main Camera", null, 0f, 0f, true);
             CutSceneManager cut = Make.Node("Cut Scene Manager").Add<CutSceneManager>();
+            CutSceneSoundManager sound = Make.Node("Cut Scene Sound Manager").Add<CutSceneSoundManager>();
             cut.PrologueStrips = Art("Prologue Strip", 6);
-            cut.HillbillyStartStrips = Art("Hillbilly Start Strip", 3);
-            cut.HillbillyWinStrips = Art("Hillbilly Win Strip", 3);
-            cut.GhettoStartStrips = Art("Ghetto Start Strip", 3);
-            cut.GhettoWinStrips = Art("Ghetto Win Strip", 3);
-            cut.ScifiStartStrips = Art("Scifi Start Strip", 3);
-            cut.ScifiWinStrips = Art("Scifi Win Strip", 3);
-            cut.CommunismStartStrips = Art("Communism Start Strip", 3);
-            cut.CommunismWinStrips = Art("Communism Win Strip", 3);
-            cut.EscobarStartStrips = Art("Escobar Start Strip", 3);
-            cut.EscobarWinStrips = Art("Escobar Win Strip", 3);
-            cut.FreakCircusStartStrips = Art("Freak Circus Start Strip", 3);
-            cut.FreakCircusWinStrips = Art("Freak Circus Win Strip", 3);
+            sound.PrologueMusic = Make.Sound("Cut Scene/Prologue");
+            // Each episode's strips and music before and after its boss.
+            foreach (string episode in new[] { "Hillbilly", "Ghetto", "Scifi", "Communism", "Escobar", "FreakCircus" })
+            {
+                typeof(CutSceneManager).GetField(episode + "StartStrips").SetValue(cut, Art(episode + " Start Strip", 3));
+                typeof(CutSceneManager).GetField(episode + "WinStrips").SetValue(cut, Art(episode + " Win Strip", 3));
+                typeof(CutSceneSoundManager).GetField(episode + "PreMusic").SetValue(sound, Make.Sound("Cut Scene/" + episode + " Pre"));
+                typeof(CutSceneSoundManager).GetField(episode + "Music").SetValue(sound, Make.Sound("Cut Scene/" + episode));
+            }
             cut.CutsceneContainer = Make.Node("Cutscene Container", cut.transform);
             GameObject[] strips = new GameObject[6];
             string[] names = { "First", "Second", "Third", "Fourth", "Fifth", "Sixth" };
@@ -304,14 +302,6 @@ namespace Host
             cut.FourthStrip = strips[3];
             cut.FifthStrip = strips[4];
             cut.SixthStrip = strips[5];
-
-            CutSceneSoundManager sound = Make.Node("Cut Scene Sound Manager").Add<CutSceneSoundManager>();
-            sound.PrologueMusic = Make.Sound("Cut Scene/Prologue");
-            foreach (string episode in new[] { "Hillbilly", "Ghetto", "Scifi", "Communism", "Escobar", "FreakCircus" })
-            {
-                typeof(CutSceneSoundManager).GetField(episode + "PreMusic").SetValue(sound, Make.Sound("Cut Scene/" + episode + " Pre"));
-                typeof(CutSceneSoundManager).GetField(episode + "Music").SetValue(sound, Make.Sound("Cut Scene/" + episode));
-            }
 
             GameObject next = Make.Text("Continue Button", null, "", "UI.Continue", 0f, -4f).gameObject;
             next.Add<BoxCollider2D>();
