@@ -38,6 +38,12 @@ public class Car : MonoBehaviour
     private BaseCarSettings settings;
 
     private float torque, speed, spin, stabilizer;
+    private WheelJoint2D[] wheels;
+
+    void Start()
+    {
+        wheels = transform.parent.GetComponentsInChildren<WheelJoint2D>();
+    }
 
     public void DisableMotors(bool value)
     {
@@ -53,7 +59,7 @@ public class Car : MonoBehaviour
         return Mathf.Lerp(min, max, (float)(level - Constants.VEHICLE_MIN_UPGRADE) / (Constants.VEHICLE_TOP_UPGRADE - Constants.VEHICLE_MIN_UPGRADE));
     }
 
-    private void ApplySettings(FreakData.Vehicle vehicle, WheelJoint2D[] wheels)
+    private void ApplySettings(FreakData.Vehicle vehicle)
     {
         // A new settings object comes with every read, so it is kept for the vehicle.
         if (vehicle != settingsVehicle)
@@ -114,8 +120,7 @@ public class Car : MonoBehaviour
             return;
         }
 
-        WheelJoint2D[] wheels = transform.parent.GetComponentsInChildren<WheelJoint2D>();
-        ApplySettings(vehicle, wheels);
+        ApplySettings(vehicle);
 
         bool driving = !GameManager.IsPaused && !GameManager.IsDead && !motorsDisabled;
         float drive = driving ? Direction : 0f;
