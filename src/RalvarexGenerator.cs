@@ -206,14 +206,17 @@ public class RalvarexGenerator : MonoBehaviour
 
 		if (GameInfo.CurrentEpisode == 5)
 		{
-			// Episode 5 uses different spawn X offsets; the player spawns 5 units above and the
-			// boss 5 below the first collider point.
-			target.transform.parent.Translate(new Vector2(57f, _lastTerrain2D.GetComponent<EdgeCollider2D>().points[0].y + 5));
+			// Episode 5 uses different spawn X offsets; the player spawns 5 units above the first
+			// collider point, wherever the kept car stood before, and the boss moves 5 below it.
+			target.transform.parent.position = new Vector2(57f, _lastTerrain2D.GetComponent<EdgeCollider2D>().points[0].y + 5);
 		}
 		else
 		{
-			target.transform.parent.Translate(new Vector2(45f, _lastTerrain2D.GetComponent<EdgeCollider2D>().points[0].y + 5));
+			target.transform.parent.position = new Vector2(45f, _lastTerrain2D.GetComponent<EdgeCollider2D>().points[0].y + 5);
 		}
+		// The menu and the last race left the car and the driver's head kinematic.
+		target.rigidbody2D.isKinematic = false;
+		target.transform.parent.GetComponentInChildren<Head>().rigidbody2D.isKinematic = false;
 
 		SmoothCamera2D.instance.SetTarget(target);
 

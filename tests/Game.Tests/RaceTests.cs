@@ -55,6 +55,18 @@ public class RaceTests
     }
 
     [Fact]
+    public void EveryRestartStartsTheCarAtTheLevelsStartFreeToMove()
+    {
+        Launch.Race();
+        Vector3 start = Car.instance.transform.parent.position;
+        Assert.Equal(45f, start.x);
+        Launch.Do("tap Pause Button", "tap Pause Panel/Restart Button", "wait 2", "tap Pause Button", "tap Pause Panel/Restart Button", "wait 2");
+        Assert.Equal(start, Car.instance.transform.parent.position);
+        Assert.False(Car.instance.rigidbody2D.isKinematic);
+        Assert.False(Object.FindObjectOfType<Head>().rigidbody2D.isKinematic);
+    }
+
+    [Fact]
     public void ExitReturnsToTuningWhenAnUpgradeIsAffordableElseToTheMap()
     {
         Launch.Race();
