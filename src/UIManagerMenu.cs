@@ -102,6 +102,11 @@ public class UIManagerMenu : MonoBehaviour
         {
             returnWindows[window] = GameInfo.CurrentWindow;
         }
+        // The menu's scripts read the window the new one opened over.
+        if (GameInfo.CurrentWindow != window)
+        {
+            GameInfo.PreviousWindow = GameInfo.CurrentWindow;
+        }
         if (panel != null)
         {
             panel.SetActive(true);

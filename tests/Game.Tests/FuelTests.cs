@@ -45,7 +45,7 @@ public class FuelTests
     }
 
     [Fact]
-    public void UnlimitedFuelCostsItsGemsAndThenRacesTakeNoFuel()
+    public void UnlimitedFuelCostsItsGemsAndThenRacesTakeNoFuelOrOpensTheShopOverTheGarage()
     {
         Launch.Garage();
         PlayerProgression.PremiumCredits = 600;
@@ -64,5 +64,7 @@ public class FuelTests
         Launch.Do("tap Fuel Indicator", "tap Unlimited Fuel Button");
         Assert.Equal(Enums.Window.Shop, GameInfo.CurrentWindow);
         Assert.False(PlayerProgression.UnlimitedFuel);
+        Launch.Do("key Escape", "key Escape");
+        Assert.Equal(Enums.Window.QuitConfirmation, GameInfo.CurrentWindow);
     }
 }
