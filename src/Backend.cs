@@ -105,6 +105,11 @@ public class Backend : MonoBehaviour
         int episode = PlayerProgression.LastActiveEpisode;
         int checkpoint = PlayerProgression.LastActiveCheckpoint;
         int before = Progress(gameData);
+        // Replaying an earlier checkpoint leaves the stored progress, and whom it passed, as they were.
+        if (episode * 100 + checkpoint <= before)
+        {
+            return;
+        }
 
         gameData["episode"] = episode;
         gameData["checkpoint"] = checkpoint;

@@ -71,6 +71,7 @@ public class UIManagerMenu : MonoBehaviour
     {
         GameInfo.GarageSlot = GarageSlot;
         UpdateStats();
+        SetFacebookButtons(FB.IsLoggedIn);
 
         switch (GameInfo.CurrentWindow)
         {

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Parse;
 using UnityEngine;
@@ -53,5 +54,51 @@ public class FacebookTests
         Launch.Do("touch \"Wheel Front\" Checkpoint", "wait 1");
         Assert.Null(ParseUser.CurrentUser);
         Assert.Null(ParseUser.Query(FB.UserId));
+    }
+
+    [Fact]
+    public void ReplayingAnEarlierCheckpointNeitherMovesTheStoredProgressBackNorBragsAgain()
+    {
+        Launch.Garage();
+        FB.Friends.Add(new FBFriend { id = "friend-1", name = "Anna" });
+        ParseObject passed = new ParseObject();
+        passed["episode"] = 1;
+        passed["checkpoint"] = 3;
+        ParseUser.LogIn("friend-1")["gameData"] = passed;
+        ParseUser.LogOut();
+        for (int c = 0; c < 4; c++)
+        {
+            PlayerProgression.Episodes[0].Checkpoints[c].Unlocked = true;
+            PlayerProgression.Episodes[0].Checkpoints[c].BestTime = c < 3 ? 50f : 0f;
+        }
+        Connect();
+        ParseObject gameData = ParseUser.CurrentUser["gameData"] as ParseObject;
+        gameData["episode"] = 1;
+        gameData["checkpoint"] = 4;
+
+        TextWriter console = System.Console.Out;
+        StringWriter log = new StringWriter();
+        System.Console.SetOut(log);
+        try
+        {
+            Launch.Do("tap Garage Panel/Previous Button", "tap Episode 1/Checkpoint 1", "tap Level Preview Panel/Play Button", "wait 3");
+            GameManager.AscendingTimer = 60f;
+            Launch.Do("touch \"Wheel Front\" Checkpoint", "wait 1");
+            Assert.Equal(4, gameData.Get<int>("checkpoint"));
+
+            Launch.Do("tap Victory Panel/Exit Button", "wait 3", "tap Options Button");
+            Assert.Null(Launch.Screen("Facebook Connect Button/Label"));
+            Assert.Equal("Disconnect", Launch.Screen("Facebook Logout Button/Label"));
+
+            Launch.Do("key Escape", "tap Tuning Panel/Next Button", "wait 1", "tap Episode 1/Checkpoint 4", "tap Level Preview Panel/Play Button", "wait 3");
+            GameManager.AscendingTimer = 60f;
+            Launch.Do("touch \"Wheel Front\" Checkpoint", "wait 1");
+            Assert.Equal(5, gameData.Get<int>("checkpoint"));
+            Assert.DoesNotContain("Facebook feed to friend-1", log.ToString());
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
     }
 }
