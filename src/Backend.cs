@@ -105,8 +105,9 @@ public class Backend : MonoBehaviour
         int episode = PlayerProgression.LastActiveEpisode;
         int checkpoint = PlayerProgression.LastActiveCheckpoint;
         int before = Progress(gameData);
+        int after = Progress(episode, checkpoint);
         // Replaying an earlier checkpoint leaves the stored progress, and whom it passed, as they were.
-        if (episode * 100 + checkpoint <= before)
+        if (after <= before)
         {
             return;
         }
@@ -117,7 +118,7 @@ public class Backend : MonoBehaviour
         for (int i = 0; i < friends.Count; i++)
         {
             int friendProgress = Progress(friends[i].gameData);
-            if (friendProgress >= 0 && friendProgress >= before && friendProgress < Progress(gameData))
+            if (friendProgress >= 0 && friendProgress >= before && friendProgress < after)
             {
                 Feisbuuk.BragPassing(new Feisbuuk.FacebookUser { Name = friends[i].name, UserId = FB.Friends[i].id });
             }
@@ -131,6 +132,11 @@ public class Backend : MonoBehaviour
         {
             return -1;
         }
-        return gameData.Get<int>("episode") * 100 + gameData.Get<int>("checkpoint");
+        return Progress(gameData.Get<int>("episode"), gameData.Get<int>("checkpoint"));
+    }
+
+    private static int Progress(int episode, int checkpoint)
+    {
+        return episode * 100 + checkpoint;
     }
 }

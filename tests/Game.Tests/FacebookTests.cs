@@ -13,17 +13,22 @@ public class FacebookTests
         Assert.NotNull(ParseUser.CurrentUser);
     }
 
+    static void StoreFriendProgress(string friendId, int episode, int checkpoint)
+    {
+        ParseObject progress = new ParseObject();
+        progress["episode"] = episode;
+        progress["checkpoint"] = checkpoint;
+        ParseUser.LogIn(friendId)["gameData"] = progress;
+        ParseUser.LogOut();
+    }
+
     [Fact]
     public void AConnectedPlayerSeesTheFriendsProgressOnTheMapUntilDisconnecting()
     {
         Launch.Garage();
         FB.Friends.Add(new FBFriend { id = "friend-1", name = "Anna" });
         FB.Friends.Add(new FBFriend { id = "friend-2", name = "Ben" });
-        ParseObject progress = new ParseObject();
-        progress["episode"] = 1;
-        progress["checkpoint"] = 3;
-        ParseUser.LogIn("friend-1")["gameData"] = progress;
-        ParseUser.LogOut();
+        StoreFriendProgress("friend-1", 1, 3);
 
         Connect();
         Launch.Do("tap Garage Panel/Previous Button");
@@ -61,11 +66,7 @@ public class FacebookTests
     {
         Launch.Garage();
         FB.Friends.Add(new FBFriend { id = "friend-1", name = "Anna" });
-        ParseObject passed = new ParseObject();
-        passed["episode"] = 1;
-        passed["checkpoint"] = 3;
-        ParseUser.LogIn("friend-1")["gameData"] = passed;
-        ParseUser.LogOut();
+        StoreFriendProgress("friend-1", 1, 3);
         for (int c = 0; c < 4; c++)
         {
             PlayerProgression.Episodes[0].Checkpoints[c].Unlocked = true;
