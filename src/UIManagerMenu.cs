@@ -221,7 +221,8 @@ public class UIManagerMenu : MonoBehaviour
         GameInfo.CarPrefab.name = GameInfo.CurrentVehicle.PrefabName;
         GameInfo.CarPrefab.transform.parent = GarageSlot.transform;
         GameInfo.CarPrefab.transform.position = GarageSlot.transform.FindChild("Garage Slot").position;
-        GameInfo.CarPrefab.GetComponentInChildren<Car>().rigidbody2D.isKinematic = true;
+        // The slot is hidden when the car is made for a race from the map.
+        GameInfo.CarPrefab.GetComponentsInChildren<Car>(true)[0].rigidbody2D.isKinematic = true;
         GameInfo.CarPrefab.GetComponent<UpgradeGraphics>().UpdateParts(GameInfo.CurrentVehicle);
     }
 

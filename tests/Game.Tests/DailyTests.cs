@@ -60,5 +60,8 @@ public class DailyTests
         Assert.Equal(Enums.Window.EpisodeSelector, GameInfo.CurrentWindow);
         Assert.Equal(Enums.Window.Daily, GameInfo.PreviousWindow);
         Assert.True(UIManagerMenu.instance.EpisodeSelectorPanel.activeSelf);
+
+        Launch.Do("tap Episode 1/Checkpoint 1", "tap Level Preview Panel/Play Button", "wait 2");
+        Assert.Equal("GameScene", Application.loadedLevelName);
     }
 }
