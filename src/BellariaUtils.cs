@@ -459,9 +459,8 @@ public class BellariaUtils : ScriptableObject
     {
         List<FreakData.Vehicle> vehiclesList = new List<FreakData.Vehicle>();
 
-        // The loop covers 0 to 5, and case 0 has no entry, so only five vehicles are built: cases
-        // 1 to 5.
-        for (int i = 0; i <= 5; i ++)
+        // The loop covers 0 to 6, and case 0 has no entry, so six vehicles are built: cases 1 to 6.
+        for (int i = 0; i <= 6; i ++)
         {
             switch (i)
             {
@@ -642,9 +641,8 @@ public class BellariaUtils : ScriptableObject
         if (currentPlayerData == null)
         {
         }
-        // currentPlayerData holds only what was loaded at start and is null when no save was read,
-        // in which case this throws.
-        result = currentPlayerData.Credits;
+        // The current credits, not the ones loaded at start, which are null when no save was read.
+        result = PlayerProgression.Credits;
 
         return result;
     }
@@ -657,7 +655,7 @@ public class BellariaUtils : ScriptableObject
         if (currentPlayerData == null)
         {
         }
-        result = currentPlayerData.PremiumCredits;
+        result = PlayerProgression.PremiumCredits;
 
         return result;
     }
@@ -669,9 +667,9 @@ public class BellariaUtils : ScriptableObject
         PlayerPrefs.SetString(key, value);
     }
 
-    public static void GetOption(string key)
+    public static string GetOption(string key)
     {
-        PlayerPrefs.GetString(key);
+        return PlayerPrefs.GetString(key);
     }
 
     public static bool GetSFXEnabled() {
@@ -1004,9 +1002,9 @@ public class BellariaUtils : ScriptableObject
 
         Vector3 viewPortPosition = camera.WorldToViewportPoint(position);
 
-        // Viewport coordinates run from 0 to 1 across the screen; depth is not checked, so points
-        // behind the camera can pass.
-        if (viewPortPosition.x >= 0f && viewPortPosition.x <= 1f && viewPortPosition.y >= 0f && viewPortPosition.y <= 1f)
+        // Viewport coordinates run from 0 to 1 across the screen; a point behind the camera has a
+        // negative depth.
+        if (viewPortPosition.x >= 0f && viewPortPosition.x <= 1f && viewPortPosition.y >= 0f && viewPortPosition.y <= 1f && viewPortPosition.z > 0f)
         {
             return true;
         }

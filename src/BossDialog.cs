@@ -18,8 +18,10 @@ public class BossDialog : MonoBehaviour
 
 	private void OnEnable()
 	{
-		// The reward block shows by default; only a beaten boss or episode 5 hides it.
+		// The reward block shows by default; only a beaten boss or episode 5 hides it. The last
+		// boss's block shows only for episode 5.
 		BlockContainer.SetActive (true);
+		BlockContainerLastBoss.SetActive (false);
 
 		// The boss is playable only when its checkpoint is unlocked and the episode's stars meet
 		// the requirement.
@@ -48,6 +50,9 @@ public class BossDialog : MonoBehaviour
 		} else {
 			NotAvailableContainer.SetActive(true);
 			AvailableContainer.SetActive(false);
+			// Each requirement shows as met unless it is found unmet below.
+			LevelOkIcon.enabled = true;
+			StarOkIcon.enabled = true;
 
 			if (!GameInfo.CurrentCheckpointData.Unlocked)
 			{

@@ -62,10 +62,11 @@ public class Button : MonoBehaviour {
         }
 
         // Fallback empty object so later scale writes have a target. It has no SpriteRenderer, so
-        // with Recolor on the GetComponent<SpriteRenderer>() calls below would return null.
+        // there is nothing to recolor.
         if (ButtonSpriteObject == null) {
             ButtonSpriteObject = new GameObject();
             ButtonSpriteObject.name = "SpurdoButton";
+            Recolor = false;
         }
 
 
@@ -76,6 +77,8 @@ public class Button : MonoBehaviour {
     }
     
     float distanceScrolled;
+
+    bool scrolled;
 
     Vector2 dragStart;
     
@@ -126,9 +129,9 @@ public class Button : MonoBehaviour {
         
         this.dragStart = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-        // dragStart is already a world point and is converted again here; Update overwrites
-        // MouseWP from the touch position on the next frame.
-        MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(this.dragStart);
+        // dragStart is already a world point; Update overwrites MouseWP from the touch position on
+        // the next frame.
+        MenuEvents.MouseWP = this.dragStart;
                 
         this.isDragging = true;
         
@@ -149,8 +152,9 @@ public class Button : MonoBehaviour {
     }
     
     void OnMouseUp() {
-        // Reset clears IsScrolling. Unity calls OnMouseUp before OnMouseUpAsButton, so a release
-        // on a button after a scroll can still run the tap.
+        // Reset clears IsScrolling. Unity calls OnMouseUp before OnMouseUpAsButton, so whether the
+        // press became a scroll is kept for the tap.
+        this.scrolled = MenuEvents.IsScrolling;
         this.Reset();
         
         MenuEvents.OldMouseWP = MenuEvents.MouseWP;
@@ -219,7 +223,7 @@ public class Button : MonoBehaviour {
         }
         
         // Scroll gestures never trigger a tap action or a click sound.
-        if (MenuEvents.IsScrolling == false) {
+        if (MenuEvents.IsScrolling == false && this.scrolled == false) {
 
             // Branches may replace this clip, either directly or through a ref or return value,
             // before the single PlayClickSound call at the end.
@@ -329,7 +333,7 @@ public class Button : MonoBehaviour {
                 // its own Parameter.
                 MenuEvents.instance.OnCreditButtonClick(this.gameObject.GetComponent<Button>().Parameter);
             } else if (this.collider2D.CompareTag("premium_credits_button") == true) {
-                AnalyticsUI.Instance.ButtonPress("premius_credits_button");
+                AnalyticsUI.Instance.ButtonPress("premium_credits_button");
                 
                 // The button named "Secret Buy Gems Button" has no IAPItems grandparent, so it
                 // passes a null item instead.

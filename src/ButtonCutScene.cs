@@ -22,6 +22,8 @@ public class ButtonCutScene : MonoBehaviour
 
 	private void OnMouseUpAsButton()
 	{
+		// One tap only: the button takes no input once the scene change starts.
+		collider2D.enabled = false;
 		CurtainPanel.instance.Toggle();
 
 		if (GameInfo.PreviousWindow == Enums.Window.EpisodeSelector) {

@@ -56,8 +56,8 @@ public class CarItem : ShopItem {
             name.position = new Vector3(name.position.x, -2.5f, name.position.z);
             desc.position = new Vector3(desc.position.x, -3.0f, desc.position.z);
             desc.GetComponent<TextMesh>().fontSize = 34;
-            // Color takes channels from 0 to 1, so 178 clamps to full white rather than grey.
-            desc.GetComponent<TextMesh>().color = new Color(178f, 178f, 178f);
+            // Color takes channels from 0 to 1, so grey 178 of 255.
+            desc.GetComponent<TextMesh>().color = new Color(178f / 255f, 178f / 255f, 178f / 255f);
         }
         else
         {

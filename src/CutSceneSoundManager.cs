@@ -109,13 +109,12 @@ public class CutSceneSoundManager : MonoBehaviour
             case Enums.Episode.FreakCircus:
                 switch (GameInfo.CutScene)
                 {
-                    // FreakCircus and unknown episodes reuse the Hillbilly tracks; the FreakCircus
-                    // fields are never read.
-                    case Enums.CutScene.PreScene: music = FMOD_StudioSystem.instance.GetEvent(HillbillyPreMusic); break;
-                    case Enums.CutScene.AfterScene: music = FMOD_StudioSystem.instance.GetEvent(HillbillyMusic); break;
+                    case Enums.CutScene.PreScene: music = FMOD_StudioSystem.instance.GetEvent(FreakCircusPreMusic); break;
+                    case Enums.CutScene.AfterScene: music = FMOD_StudioSystem.instance.GetEvent(FreakCircusMusic); break;
                 }
                 break;
             default:
+                // Unknown episodes reuse the Hillbilly tracks.
                 switch (GameInfo.CutScene)
                 {
                     case Enums.CutScene.PreScene: music = FMOD_StudioSystem.instance.GetEvent(HillbillyPreMusic); break;
@@ -156,7 +155,12 @@ public class CutSceneSoundManager : MonoBehaviour
 
     public void StartMusic()
     {
-            // Each call replaces the previous event instance without stopping or releasing it.
+            // The previous event instance is stopped and released before it is replaced.
+            if (music != null)
+            {
+                music.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+                music.release();
+            }
             LoadMusic();
     }
 }

@@ -86,6 +86,14 @@ public class DailySoundManager : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        if (headHit != null)
+        {
+            headHit.release();
+        }
+    }
+
     #endregion Unity Callbacks
 
     private void LoadSFX()

@@ -45,9 +45,8 @@ public class DropDown : MonoBehaviour {
 		isSliding = true;
 		if (Visible)
 		{
-			// Offset from the current position, so toggling in the middle of a slide shifts the
-			// target.
-			tempPosition = new Vector3(myTransform.localPosition.x, myTransform.localPosition.y + OffSet, myTransform.localPosition.z);
+			// Offset from the start position, so toggling in the middle of a slide keeps the target.
+			tempPosition = new Vector3(startPoint.x, startPoint.y + OffSet, startPoint.z);
 		}
 		else
 		{

@@ -37,10 +37,11 @@ public class EpisodePanel : MonoBehaviour {
 			FacebookLikeButton.SetActive(false);
 		}
 
-		// Friend markers are created only once per panel; later enables reuse the list.
-		if (FB.IsLoggedIn && friends == null)
+		// Friend markers are created once per panel, when there are any; later enables reuse the list.
+		if (FB.IsLoggedIn && (friends == null || friends.Count == 0))
 		{
 			friends = new List<FacebookFriend>();
+			friendsPlaced = false;
 
 			if (Backend.instance.friends != null && Backend.instance.friends.Count > 0)
 		    {
@@ -150,6 +151,8 @@ public class EpisodePanel : MonoBehaviour {
 							checkpointObject.GetComponent<Button>().Disabled = true;
 						} else
 						{
+							checkpointObject.GetComponent<Button>().Disabled = false;
+
 							if (checkpointObject.transform.position.x > mostRight)
 							{
 								mostRight = checkpointObject.transform.position.x;
@@ -239,9 +242,10 @@ public class EpisodePanel : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reruns OnEnable without the OnDisable scroll reset.
+	/// Reruns OnEnable from an unshifted map, as after OnDisable.
 	/// </summary>
 	public void Refresh() {
+		OnDisable();
 		OnEnable();
 	}
 

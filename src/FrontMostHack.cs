@@ -8,19 +8,21 @@ public class FrontMostHack : MonoBehaviour {
     public float ZValue;
 
     private Vector3 startPosition = Vector3.zero;
+    private bool startCaptured;
 
     void OnDisable()
     {
-        transform.localPosition = startPosition;
+        if (startCaptured)
+            transform.localPosition = startPosition;
     }
 
 	public void Set(bool value)
 	{
-        // The start position is captured on the first Set; an object whose real start is (0,0,0)
-        // is captured again on every call.
-        if (startPosition == Vector3.zero)
+        // The start position is captured on the first Set only.
+        if (!startCaptured)
         {
             startPosition = transform.localPosition;
+            startCaptured = true;
         }
 
 		if(value)

@@ -140,7 +140,7 @@ public class GameInit : MonoBehaviour
 
         if (theGenerator == null)
         {
-            theGenerator = Instantiate(Resources.Load("Episodes/Hillbilly/" + 1)) as RalvarexGenerator;
+            theGenerator = (Instantiate(Resources.Load("Episodes/Hillbilly/" + 1)) as GameObject).GetComponent<RalvarexGenerator>();
         }
 
         GameInfo.CurrentVehicle = BellariaUtils.CreateVehicle(theGenerator.Car);

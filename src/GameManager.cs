@@ -151,8 +151,8 @@ public class GameManager : MonoBehaviour
     {
         PlayerProgression.Experience += value;
         // Only one level is gained per call; the extra carries over, so 120 experience with 100
-        // needed leaves 20 and adds one level.
-        if (PlayerProgression.Experience > GameInfo.ExpNeededForNextLevel)
+        // needed leaves 20 and adds one level, and 100 leaves 0.
+        if (PlayerProgression.Experience >= GameInfo.ExpNeededForNextLevel)
         {
             PlayerProgression.Experience -= GameInfo.ExpNeededForNextLevel;
             PlayerProgression.Level += 1;

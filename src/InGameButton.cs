@@ -33,9 +33,10 @@ public class InGameButton : MonoBehaviour {
         }
 
         // An empty GameObject stands in when no sprite exists, so the scale code below always has
-        // a transform; it has no SpriteRenderer, so Recolor needs a real sprite.
+        // a transform; it has no SpriteRenderer, so there is nothing to recolor.
         if (ButtonSpriteObject == null) {
             ButtonSpriteObject = new GameObject();
+            Recolor = false;
         }
 
 
@@ -53,7 +54,7 @@ public class InGameButton : MonoBehaviour {
         
         /* Track button-drag actions */
         dragStart = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(dragStart);
+        MenuEvents.MouseWP = dragStart;
         isDragging = true;
 
         /* New button size */

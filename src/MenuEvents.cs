@@ -236,7 +236,11 @@ public class MenuEvents : MonoBehaviour {
 			b.Disabled = true;
 		}
 
-		b.GetComponent<SlideOut>().IsSliding = true;
+		var s1 = go.GetComponent<SlideOut>();
+		if(s1 != null)
+		{
+			s1.IsSliding = true;
+		}
 		// Before the tutorial is completed, Play skips episode selection and loads the prologue
 		// directly as episode 0.
 		if(!PlayerProgression.TutorialCompleted)
@@ -988,8 +992,9 @@ public class MenuEvents : MonoBehaviour {
 
 	/// <summary>
 	/// Runs every half second. A negative span from UpdateFuelTimer grants one unit of fuel and
-	/// moves LastRefuel to Now minus that span, so at most one unit is added per call. The time of
-	/// the next tank is stored on every call, whether or not fuel was added.
+	/// moves LastRefuel to Now plus that span, back by the time overdue, so at most one unit is
+	/// added per call. The time of the next tank is stored on every call, whether or not fuel was
+	/// added.
 	/// </summary>
 	private void TimedEvents()
 	{
@@ -997,7 +1002,7 @@ public class MenuEvents : MonoBehaviour {
 		if (timer < TimeSpan.Zero)
 		{
 			PlayerProgression.Fuel++;
-			PlayerProgression.LastRefuel = DateTime.Now - timer;
+			PlayerProgression.LastRefuel = DateTime.Now + timer;
 			UIManagerMenu.instance.UpdateStats();
 		}
 		GameInfo.TimeForNextGasTank = System.DateTime.Now + timer;

@@ -89,7 +89,7 @@ public class RalvarexGenerator : MonoBehaviour
 		// fill GameInfo from the scene's own settings.
 		if (!PlayerProgression.Initialized)
 		{
-			GameInfo.CurrentCheckpoint = int.Parse(gameObject.name);
+			GameInfo.CurrentCheckpoint = Checkpoint;
 
 			if (!GameInfo.Tutorial)
 			{

@@ -25,7 +25,7 @@ public class ScreenResolutionControl : MonoBehaviour {
 		// Width over height. For example, 1024x768 gives 1.333, and 960x640 gives 1.5.
 		DeviceResolution = (float)Screen.width/(float)Screen.height;
 		// This rounds to one decimal, so 1.333 becomes "1.3" and 1.777 becomes "1.8".
-		ResolutionString = DeviceResolution.ToString("F1");
+		ResolutionString = DeviceResolution.ToString("F1", System.Globalization.CultureInfo.InvariantCulture);
 		if (ResolutionString.Equals(RES_43)) {
 			// Both objects must exist and be active under these exact names, or the position reads
 			// below fail.

@@ -66,7 +66,7 @@ public class SplashScene : MonoBehaviour
             if (timer < 1f)
                 ProgressBar.transform.localScale = new Vector3(timer, 0.05f, 1);
 
-            yield return this.operation;
+            yield return null;
         }
     }
 }

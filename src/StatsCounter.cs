@@ -54,6 +54,7 @@ public class StatsCounter : MonoBehaviour
         stats = PlayerProgression.Stats;
         myTransform = transform;
         startPosition = myTransform.position.x;
+        lastPosition = startPosition;
         lastForward = myTransform.right;
         InvokeRepeating("UpdateAchievementsInvoke", 0, 1);
     }
@@ -91,8 +92,8 @@ public class StatsCounter : MonoBehaviour
                 lastForward = newForward;
             }
 
-            // A flip counts at 270 degrees, not 360. Spin is reset to 90, so each further flip
-            // takes another 180: 270 counts one, 450 counts two.
+            // A flip counts at 270 degrees, not 360. Spin is reset to 90 in the flip's direction,
+            // so each further flip takes another 180: 270 counts one, 450 counts two.
             if (Mathf.Abs(spin) > 270)
             {
                 if (spin > 0)
@@ -106,8 +107,7 @@ public class StatsCounter : MonoBehaviour
                 spinScore += SPIN_SCORE;
                 GameEvents.instance.SpinScoreTrigger(true);
                 GameEvents.instance.SpinScoreTrigger(spinScore);
-                // Spin is reset to positive 90 even after a back flip.
-                spin = 90;
+                spin = Mathf.Sign(spin) * 90;
                 Scoring = true;
             }
 
@@ -204,8 +204,8 @@ public class StatsCounter : MonoBehaviour
 
     void UpdateAchievementsInvoke()
     {
-        // Runs once a second. Distance is counted both ways and divided by 50 here, while
-        // OnDisable uses 10.
+        // Runs once a second. Distance is counted both ways and divided by 50, here and in
+        // OnDisable.
         stats.MetersTravelled += Mathf.Abs((lastPosition - myTransform.position.x)/50);
 
         GameManager.UpdateAchievements(stats);
@@ -226,10 +226,11 @@ public class StatsCounter : MonoBehaviour
 
     void OnDisable()
     {
-        // No distance is added on disable if the run started at x <= 0.
+        // Adds what was driven since the last count. No distance is added on disable if the run
+        // started at x <= 0.
         if (startPosition > 0)
         {
-            stats.MetersTravelled += (myTransform.position.x - startPosition) / 10;
+            stats.MetersTravelled += Mathf.Abs((lastPosition - myTransform.position.x) / 50);
         }
         
         // Stores the stats back so the progress made this run is kept.

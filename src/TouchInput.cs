@@ -23,7 +23,7 @@ public class TouchInput : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        if (!GameManager.IsPaused || !GameManager.IsDead)
+        if (!GameManager.IsPaused && !GameManager.IsDead)
         {
             Touch[] _touch = Input.touches;
 

@@ -25,7 +25,7 @@ public class Translatable : MonoBehaviour {
 						BellariaUtils.SetLanguage("en");
 					}
 				}
-			} else {
+			} else if (BellariaUtils.GetLanguageString() == string.Empty) {
 				BellariaUtils.SetLanguage("en");
 			}
 		}
@@ -53,12 +53,14 @@ public class Translatable : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sets Key only. The visible text updates the next time the object is enabled.
+	/// Sets Key. The visible text updates the next time the object is enabled, or at once in
+	/// capitals with upperCase.
 	/// </summary>
 	public static void SetTranslation(GameObject go, string key, bool upperCase = false) {
 		if (go != null && go.GetComponent<Translatable>() != null) {
 			if (upperCase) {
-				go.GetComponent<Translatable>().Key = key.ToUpper();
+				go.GetComponent<Translatable>().Key = key;
+				go.GetComponent<Translatable>().ChangeText(key, true);
 			} else {
 				go.GetComponent<Translatable>().Key = key;
 			}

@@ -12,7 +12,7 @@ public class takeScreenshot : MonoBehaviour {
 		// Only the P key triggers a capture.
 		if(Input.GetKeyDown ("p"))
 		{
-			string screenshotTime = System.DateTime.Now.ToString("hh.mm.ss");
+			string screenshotTime = System.DateTime.Now.ToString("HH.mm.ss");
 			string screenshotDate = System.DateTime.Now.ToString("yyyy-MM-dd");
 			// screenshotQuality is Unity's supersize factor, so 2 doubles the resolution.
 			Application.CaptureScreenshot("Screenshot " + screenshotDate + " at " + screenshotTime+ ".png", screenshotQuality);

@@ -3,10 +3,15 @@ using System.Collections.Generic;
 namespace FreakData
 {
     /// <summary>
-    /// Has no constructor, so _checkpoints stays null until Checkpoints is set.
+    /// The tutorial's episode, with its one checkpoint.
     /// </summary>
     public class Prologue : Episode
     {
+        public Prologue()
+        {
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Prologue, 1);
+        }
+
         public override Enums.Episode Code
         {
             get { return Enums.Episode.Prologue; }
@@ -31,9 +36,7 @@ namespace FreakData
 
         public override List<CheckpointData> Checkpoints
         {
-            // Builds a new list on every read, so changes made to it are lost and the setter has
-            // no effect on reads.
-            get { return BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Prologue, 1); }
+            get { return _checkpoints; }
             set { _checkpoints = value; }
         }
 

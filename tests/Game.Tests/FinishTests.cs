@@ -91,6 +91,20 @@ public class FinishTests
     }
 
     [Fact]
+    public void TwoBackFlipsInOneJumpCountTwice()
+    {
+        Launch.Race();
+        Launch.Do("touch \"Wheel Front\" \"New Terrain2D\"");
+        // 270 degrees for the first flip, 180 more for the second.
+        for (int i = 0; i < 54; i++)
+        {
+            Car.instance.transform.parent.Rotate(new Vector3(0f, 0f, 10f));
+            EngineHost.RunFrames(1);
+        }
+        Assert.Equal(2, PlayerProgression.Stats.BackFlips);
+    }
+
+    [Fact]
     public void TheProloguesCheckpointFinishesTheTutorialThroughItsCutSceneToTheGarage()
     {
         Launch.First();

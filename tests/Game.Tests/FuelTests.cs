@@ -23,6 +23,12 @@ public class FuelTests
         AssertClose(GameInfo.TimeForFullTank, LocalNotificationService.Instance.Scheduled[200]);
         Launch.Do("wait 1");
         Assert.Matches("^3:5[0-9]$", Launch.Screen("Top Bar/Fuel Indicator/Fuel Timer Text"));
+
+        // Overdue by two minutes while the menu runs: the next unit comes three minutes later.
+        PlayerProgression.LastRefuel = DateTime.Now.AddMinutes(-7);
+        Launch.Do("wait 1");
+        Assert.Equal(10, PlayerProgression.Fuel);
+        AssertClose(DateTime.Now.AddMinutes(-2), PlayerProgression.LastRefuel);
     }
 
     [Fact]

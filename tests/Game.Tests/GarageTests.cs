@@ -11,6 +11,16 @@ public class GarageTests
     }
 
     [Fact]
+    public void ADragReleasedOnTheCurrentCarScrollsAndOpensNothing()
+    {
+        Launch.Garage();
+        Launch.Do("hold Car 1", "wait 0.1");
+        GameObject.Find("Car 1").transform.position += new Vector3(1f, 0f, 0f);
+        Launch.Do("wait 0.1", "release Car 1", "wait 1");
+        Assert.Equal(Enums.Window.Garage, GameInfo.CurrentWindow);
+    }
+
+    [Fact]
     public void ACreditCarIsBoughtWithCreditsOrWithGemsForTheMissingCoins()
     {
         Launch.Garage();

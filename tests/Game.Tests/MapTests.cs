@@ -23,6 +23,11 @@ public class MapTests
         Assert.Equal("Checkpoint Current", GameObject.Find("Episode 1/Checkpoint 2/Checkpoint Sprite").GetComponent<SpriteRenderer>().sprite.name);
         Assert.True(GameObject.Find("Episode 1/Checkpoint 2").GetComponent<BoxCollider2D>().enabled);
         Assert.False(GameObject.Find("Episode 1/Checkpoint 3").GetComponent<BoxCollider2D>().enabled);
+
+        PlayerProgression.Episodes[0].Checkpoints[2].Unlocked = true;
+        Launch.Do("key Escape", "wait 1");
+        OnTheMap();
+        Assert.True(GameObject.Find("Episode 1/Checkpoint 3").GetComponent<BoxCollider2D>().enabled);
     }
 
     [Fact]
@@ -54,14 +59,27 @@ public class MapTests
         Launch.Do("tap Episode 1/Checkpoint 6");
         Assert.Equal("0/9", Launch.Screen("Not Available Container/Star Cell/Star Text"));
         Assert.Null(Launch.Screen("Available Container/Play Button/Label"));
+        BossDialog dialog = Object.FindObjectOfType<BossDialog>();
+        Assert.False(dialog.LevelOkIcon.enabled);
 
         FreakData.Episode hillbilly = PlayerProgression.Episodes[0];
+        hillbilly.Checkpoints[5].Unlocked = true;
+        Launch.Do("key Escape", "tap Episode 1/Checkpoint 6");
+        Assert.True(dialog.LevelOkIcon.enabled);
+        Assert.False(dialog.StarOkIcon.enabled);
+
         for (int c = 0; c < 3; c++)
             foreach (Objective objective in hillbilly.Checkpoints[c].Objectives)
                 objective.Done = true;
         hillbilly.Checkpoints[5].Unlocked = true;
         Launch.Do("key Escape", "tap Episode 1/Checkpoint 6");
         Assert.Equal("10000", Launch.Screen("2nd Reward Sprite/Token Reward Text"));
+
+        Launch.Do("key Escape", "tap Episode 5/Checkpoint " + PlayerProgression.Episodes[4].Checkpoints.Count);
+        Assert.NotNull(Launch.Screen("Last Boss Reward Text"));
+        hillbilly.BossBeaten = true;
+        Launch.Do("key Escape", "tap Episode 1/Checkpoint 6");
+        Assert.Null(Launch.Screen("Last Boss Reward Text"));
         Launch.Do("tap Available Container/Play Button", "wait 2");
         Assert.Equal("CutScene", Application.loadedLevelName);
         Assert.True(GameInfo.BossBattle);

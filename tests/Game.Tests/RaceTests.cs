@@ -37,6 +37,7 @@ public class RaceTests
     {
         Launch.Race();
         Launch.Do("touch \"Wheel Front\" \"New Terrain2D\"", "wait 1", "tap Pause Button");
+        Assert.Equal(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, MenuEvents.MouseWP.x, 1);
         float time = GameManager.AscendingTimer;
         Launch.Do("wait 2");
         Assert.Equal(time, GameManager.AscendingTimer);
@@ -97,6 +98,29 @@ public class RaceTests
         Launch.Do("wait 4");
         Assert.Equal(time, GameManager.AscendingTimer);
         Assert.NotNull(GameObject.Find("Game Over Panel"));
+        Launch.Do("hold Gas", "wait 0.5");
+        Assert.Equal(0f, Car.instance.Direction);
+    }
+
+    [Fact]
+    public void OnAFourByThreeScreenThePedalsMoveOutwardInAnyCulture()
+    {
+        Launch.InCulture("fi-FI", () =>
+        {
+            try
+            {
+                Screen.width = 1024;
+                Screen.height = 768;
+                Launch.Race();
+                Assert.Equal(4.7f, GameObject.Find("Gas").transform.position.x, 3);
+                Assert.Equal(-4.7f, GameObject.Find("Break").transform.position.x, 3);
+            }
+            finally
+            {
+                Screen.width = 1280;
+                Screen.height = 720;
+            }
+        });
     }
 
     [Theory]

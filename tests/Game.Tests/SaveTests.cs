@@ -20,7 +20,8 @@ public class SaveTests
         Assert.True(hillbilly.Available);
         Assert.True(hillbilly.Checkpoints[0].Unlocked);
         Assert.False(hillbilly.Checkpoints[1].Unlocked);
-        Assert.Equal(5, PlayerProgression.Vehicles.Count);
+        Assert.Equal(6, PlayerProgression.Vehicles.Count);
+        Assert.IsType<FreakData.DolanCar>(PlayerProgression.Vehicles[5]);
         Assert.Equal(new[] { Enums.Vehicle.First }, PlayerProgression.Vehicles.Where(v => v.Bought).Select(v => v.GetID()));
     }
 

@@ -32,6 +32,13 @@ public class StartTests
         });
         Launch.InCulture("sv-SE", () =>
         {
+            Fresh.Start();
+            PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
+            Host.Program.Start();
+            Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
+        });
+        Launch.InCulture("sv-SE", () =>
+        {
             Launch.First();
             Assert.Equal("en", PlayerPrefs.GetString("CURRENT_LANGUAGE"));
             Assert.Equal("PLAY", Launch.Screen("Play Button/Label"));
