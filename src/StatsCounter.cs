@@ -167,6 +167,11 @@ public class StatsCounter : MonoBehaviour
                 CheckSuccession();
             }
         }
+        else
+        {
+            // Moves while no race runs, to the garage or to a level's start, are not driven.
+            lastPosition = myTransform.position.x;
+        }
     }
 
     public void AddDeath()

@@ -103,6 +103,16 @@ public class RaceTests
     }
 
     [Fact]
+    public void TheStatsCountOnlyTheDistanceDriven()
+    {
+        Launch.Race();
+        Launch.Do("touch \"Wheel Front\" \"New Terrain2D\"", "wait 1");
+        MoveCarTo(Car.instance.transform.parent.position.x + 100f);
+        Launch.Do("wait 1", "tap Pause Button", "tap Pause Panel/Exit Button", "wait 3");
+        Assert.InRange(PlayerProgression.Stats.MetersTravelled, 1.9f, 2.1f);
+    }
+
+    [Fact]
     public void OnAFourByThreeScreenThePedalsMoveOutwardInAnyCulture()
     {
         Launch.InCulture("fi-FI", () =>
