@@ -155,12 +155,8 @@ public class CutSceneSoundManager : MonoBehaviour
 
     public void StartMusic()
     {
-            // The previous event instance is stopped and released before it is replaced.
-            if (music != null)
-            {
-                music.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
-                music.release();
-            }
+            // The previous event instance is stopped and released, as on disable, before it is replaced.
+            OnDisable();
             LoadMusic();
     }
 }

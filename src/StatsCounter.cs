@@ -54,7 +54,6 @@ public class StatsCounter : MonoBehaviour
         stats = PlayerProgression.Stats;
         myTransform = transform;
         startPosition = myTransform.position.x;
-        lastPosition = startPosition;
         lastForward = myTransform.right;
         InvokeRepeating("UpdateAchievementsInvoke", 0, 1);
     }

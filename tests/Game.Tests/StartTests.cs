@@ -23,20 +23,15 @@ public class StartTests
     [Fact]
     public void TheStoredLanguageIsShownAndAnUnavailableMachineLanguageFallsBackToEnglish()
     {
-        Launch.InCulture("en-US", () =>
-        {
-            Fresh.Start();
-            PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
-            Host.Program.Start();
-            Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
-        });
-        Launch.InCulture("sv-SE", () =>
-        {
-            Fresh.Start();
-            PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
-            Host.Program.Start();
-            Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
-        });
+        // A machine language with a file, then one without.
+        foreach (string machine in new[] { "en-US", "sv-SE" })
+            Launch.InCulture(machine, () =>
+            {
+                Fresh.Start();
+                PlayerPrefs.SetString("CURRENT_LANGUAGE", "fi");
+                Host.Program.Start();
+                Assert.Equal("PELAA", Launch.Screen("Play Button/Label"));
+            });
         Launch.InCulture("sv-SE", () =>
         {
             Launch.First();
