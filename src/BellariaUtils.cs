@@ -50,13 +50,13 @@ public class BellariaUtils : ScriptableObject
     {
 
         // Check if datafile serialization version has changed
-        if (PlayerPrefs.GetString("SERIALIZATION") != "1.0")
+        if (PlayerPrefs.GetString(Constants.SERIALIZATION_STRING) != Constants.SERIALIZATION_VERSION)
         {
             // A missing or different serialization marker discards any existing save, so every
             // player starts fresh after the format string changes.
             tryLoading = false;
             Debug.Log("Tryloading = false");
-            PlayerPrefs.SetString("SERIALIZATION", "1.0");
+            PlayerPrefs.SetString(Constants.SERIALIZATION_STRING, Constants.SERIALIZATION_VERSION);
         }
 
         if (tryLoading)
@@ -175,7 +175,7 @@ public class BellariaUtils : ScriptableObject
                 Debug.Log("Success! Saving it to hard disk...");
 
                 // Save it to internal players storage
-                File.WriteAllText(Application.persistentDataPath + "/playerdata.dat", str);
+                File.WriteAllText(Application.persistentDataPath + Constants.PLAYER_DATA_FILE, str);
             }
             catch (Exception e)
             {
@@ -200,13 +200,13 @@ public class BellariaUtils : ScriptableObject
 
 
         // Check if a datafile exists, then load the file into memory
-        if (File.Exists(Application.persistentDataPath + "/playerdata.dat"))
+        if (File.Exists(Application.persistentDataPath + Constants.PLAYER_DATA_FILE))
         {
             Debug.Log( "Found the datafile, trying to deserialize data..." );
 
             try
             {
-                string str = File.ReadAllText(Application.persistentDataPath + "/playerdata.dat");
+                string str = File.ReadAllText(Application.persistentDataPath + Constants.PLAYER_DATA_FILE);
                 fsData parsedData = fsJsonParser.Parse(str);
                 object deserialized = null;
                 // A parse or deserialize failure throws and is logged, and the method returns null
@@ -446,7 +446,7 @@ public class BellariaUtils : ScriptableObject
     {
         string result = string.Empty;
 
-        result = Application.persistentDataPath + "/GhostCars/" + episode + "_" + checkpoint + ".dat";
+        result = Application.persistentDataPath + Constants.GHOST_CAR_PATH + episode + "_" + checkpoint + ".dat";
 
         return result;
     }
@@ -460,7 +460,7 @@ public class BellariaUtils : ScriptableObject
         List<FreakData.Vehicle> vehiclesList = new List<FreakData.Vehicle>();
 
         // The loop covers 0 to 6, and case 0 has no entry, so six vehicles are built: cases 1 to 6.
-        for (int i = 0; i <= 6; i ++)
+        for (int i = 0; i <= Constants.VEHICLE_MAX_COUNT; i ++)
         {
             switch (i)
             {
@@ -596,7 +596,7 @@ public class BellariaUtils : ScriptableObject
         get
         {
             // Any stored value other than "FALSE" counts as shown.
-            if (PlayerPrefs.GetString("PROLOGUE_SHOWN", "FALSE") == "FALSE")
+            if (PlayerPrefs.GetString(Constants.PROLOGUE_SHOWN, Constants.FALSE) == Constants.FALSE)
                 return false;
             else
                 return true;
@@ -604,9 +604,9 @@ public class BellariaUtils : ScriptableObject
         set
         {
             if (value)
-                PlayerPrefs.SetString("PROLOGUE_SHOWN", "TRUE");
+                PlayerPrefs.SetString(Constants.PROLOGUE_SHOWN, Constants.TRUE);
             else
-                PlayerPrefs.SetString("PROLOGUE_SHOWN", "FALSE");
+                PlayerPrefs.SetString(Constants.PROLOGUE_SHOWN, Constants.FALSE);
         }
     }
 
@@ -676,10 +676,10 @@ public class BellariaUtils : ScriptableObject
         
         bool result = false;
 
-        string value = PlayerPrefs.GetString("SFX_ENABLED", "TRUE");
+        string value = PlayerPrefs.GetString(Constants.SFX_ENABLED, Constants.TRUE);
 
         // Only the exact string "TRUE" enables sound; a missing key defaults to enabled.
-        if (value == "TRUE")
+        if (value == Constants.TRUE)
         {
             result = true;
         }
@@ -696,9 +696,9 @@ public class BellariaUtils : ScriptableObject
 
         bool result = false;
 
-        string value = PlayerPrefs.GetString("MUSIC_ENABLED", "TRUE");
+        string value = PlayerPrefs.GetString(Constants.MUSIC_ENABLED, Constants.TRUE);
 
-        if (value == "TRUE")
+        if (value == Constants.TRUE)
         {
             result = true;
         }
@@ -739,14 +739,14 @@ public class BellariaUtils : ScriptableObject
     {
         string result = string.Empty;
 
-        result = PlayerPrefs.GetString("CURRENT_LANGUAGE", string.Empty);
+        result = PlayerPrefs.GetString(Constants.CURRENT_LANGUAGE, string.Empty);
 
         return result;
     }
 
     public static void SetLanguage(string value)
     {
-        PlayerPrefs.SetString("CURRENT_LANGUAGE", value);
+        PlayerPrefs.SetString(Constants.CURRENT_LANGUAGE, value);
     }
 
 
@@ -832,10 +832,10 @@ public class BellariaUtils : ScriptableObject
 
                 // One unit of fuel is added per whole 5 minutes elapsed. The clock advances in
                 // 5-minute steps, so partial progress toward the next unit is kept.
-                while (refuelTime.AddMinutes(5d) < DateTime.Now && PlayerProgression.Fuel < PlayerProgression.MaxFuel)
+                while (refuelTime.AddMinutes(Constants.FUEL_REFILL_TIME) < DateTime.Now && PlayerProgression.Fuel < PlayerProgression.MaxFuel)
                 {
                     PlayerProgression.Fuel++;
-                    refuelTime = refuelTime.AddMinutes(5d);
+                    refuelTime = refuelTime.AddMinutes(Constants.FUEL_REFILL_TIME);
                 }
 
                 // When the tank fills, the clock keeps the last step time; UseFuel resets it the
@@ -847,9 +847,9 @@ public class BellariaUtils : ScriptableObject
                     int fuelDifference = PlayerProgression.MaxFuel - PlayerProgression.Fuel;
                     // For example, 3 missing units give LastRefuel + 15 minutes. The notification
                     // delay is that time minus now, in seconds.
-                    GameInfo.TimeForFullTank = PlayerProgression.LastRefuel + TimeSpan.FromMinutes(fuelDifference * 5);
+                    GameInfo.TimeForFullTank = PlayerProgression.LastRefuel + TimeSpan.FromMinutes(fuelDifference * Constants.FUEL_REFILL_TIME);
 
-                    LocalNotificationService.Instance.ScheculeLocalNotification(200, "Freak Circus Racing",
+                    LocalNotificationService.Instance.ScheculeLocalNotification(200, Constants.GAME_TITLE,
                             Translatable.GetTranslation("Common.TankFullNotification"), (int)(GameInfo.TimeForFullTank.Subtract(DateTime.Now).TotalSeconds));
                 }
 
@@ -863,7 +863,7 @@ public class BellariaUtils : ScriptableObject
         TimeSpan remainingTime = TimeSpan.Zero;
 
         if (PlayerProgression.Fuel < PlayerProgression.MaxFuel)
-                remainingTime = PlayerProgression.LastRefuel.AddMinutes(5d) - DateTime.Now;
+                remainingTime = PlayerProgression.LastRefuel.AddMinutes(Constants.FUEL_REFILL_TIME) - DateTime.Now;
 
         return remainingTime;
     }

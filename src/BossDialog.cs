@@ -79,7 +79,7 @@ public class BossDialog : MonoBehaviour
 	private void SelectReward()
 	{
 		// Episode 5 uses its own reward block instead of the car and credit rewards.
-		if (GameInfo.CurrentEpisode == 5) {
+		if (GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar) {
 			BlockContainer.SetActive (false);
 			BlockContainerLastBoss.SetActive (true);
 		} else {

@@ -419,7 +419,7 @@ public class Button : MonoBehaviour {
                     PlayerPrefs.Save();
                     MenuEvents.instance.OnDailyChallengeButtonClicked();
                     // The notification delay is the seconds until the next open, about 86400.
-                    LocalNotificationService.Instance.ScheculeLocalNotification(100, "Freak Circus Racing", "Daily Challenge is ready to launch!", (int)nextOpen.Subtract(System.DateTime.Now).TotalSeconds);
+                    LocalNotificationService.Instance.ScheculeLocalNotification(100, Constants.GAME_TITLE, "Daily Challenge is ready to launch!", (int)nextOpen.Subtract(System.DateTime.Now).TotalSeconds);
                     Debug.Log(nextOpen.Subtract(System.DateTime.Now).TotalSeconds + " To next daily open");
 					this.transform.parent.gameObject.SetActive(false);
                 } else {

@@ -11,7 +11,7 @@ public class ButtonCutScene : MonoBehaviour
 		GetComponent<MeshRenderer>().enabled = false;
 
 		// Episode code 0 waits 7.5 s instead of 5 s.
-		if (GameInfo.CurrentEpisodeData.Code != 0)
+		if (GameInfo.CurrentEpisodeData.Code != Enums.Episode.Prologue)
 		{
 			Invoke("EnableButton", 5.0f);
 		} else
@@ -58,7 +58,7 @@ public class ButtonCutScene : MonoBehaviour
 			AskForRate();
 		}
 
-		Application.LoadLevel("PreloaderScene");
+		Application.LoadLevel(Constants.PRELOADER_SCENE);
 	}
 
 	private void EnableButton()

@@ -113,7 +113,7 @@ public class CannonPlayer : MonoBehaviour
 
     private void LoadPreloader()
     {
-        Application.LoadLevel("PreloaderScene");
+        Application.LoadLevel(Constants.PRELOADER_SCENE);
     }
 
     public void InjurePlayer()

@@ -24,7 +24,7 @@ public class EndRaceButton : MonoBehaviour {
 			Vector2 mouseToWorldVector2 = new Vector2(mouseToWorldPoint.x, mouseToWorldPoint.y);
 			if(collider2D.OverlapPoint(mouseToWorldVector2)){
 				GameInfo.NextScene = Enums.Scene.Menu;
-				Application.LoadLevel("PreloaderScene");
+				Application.LoadLevel(Constants.PRELOADER_SCENE);
 			}
 		}
 	}

@@ -30,7 +30,7 @@ public class EpisodePanel : MonoBehaviour {
 	private void OnEnable() {
 		// A missing "Liked" key reads as "FALSE", so the like button shows until something else is
 		// stored.
-		if (PlayerPrefs.GetString("Liked", "FALSE") == "FALSE")
+		if (PlayerPrefs.GetString("Liked", Constants.FALSE) == Constants.FALSE)
 		{
 			FacebookLikeButton.SetActive(true);
 		} else {

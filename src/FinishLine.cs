@@ -32,7 +32,7 @@ public class FinishLine : MonoBehaviour
 				//FINISH!!!
 				if (!other.transform.root.name.Contains("Boss"))
 				{
-					if (GameInfo.CurrentEpisode != 5)
+					if (GameInfo.CurrentEpisode != (int)Enums.Episode.Escobar)
 					{
 						GameEvents.instance.FinishEpisode(true);
 					}

@@ -230,7 +230,7 @@ public class GameEvents : MonoBehaviour
     private void LoadMenu()
     {
 
-        if (PlayerProgression.TimesPlayedWithoutAd >= 6 && GameInfo.BossBattle == false && Advertisement.isReady() && PlayerProgression.Paid == false)
+        if (PlayerProgression.TimesPlayedWithoutAd >= Constants.VIDEO_AD_INTERVAL && GameInfo.BossBattle == false && Advertisement.isReady() && PlayerProgression.Paid == false)
         {
             ShowOptions options = new ShowOptions();
             // The ad result is ignored, so the scene loads whether or not the ad is skipped or
@@ -247,7 +247,7 @@ public class GameEvents : MonoBehaviour
             Time.timeScale = 1f;
             GameInfo.PreviousWindow = Enums.Window.Game;
             BellariaUtils.SavePlayerData();
-            Application.LoadLevel("PreloaderScene");
+            Application.LoadLevel(Constants.PRELOADER_SCENE);
         }
         else
         {
@@ -257,7 +257,7 @@ public class GameEvents : MonoBehaviour
             PlayerPrefs.SetInt("TimesPlayedWithoutAd", PlayerProgression.TimesPlayedWithoutAd);
             PlayerPrefs.Save();
             BellariaUtils.SavePlayerData();
-            Application.LoadLevel("PreloaderScene");
+            Application.LoadLevel(Constants.PRELOADER_SCENE);
         }
 
     }
@@ -265,7 +265,7 @@ public class GameEvents : MonoBehaviour
     private void Restart()
     {
         BellariaUtils.SavePlayerData();
-        Application.LoadLevel("GameScene");
+        Application.LoadLevel(Constants.GAME_SCENE);
     }
 
     public void OnResumeButtonClick()
@@ -291,7 +291,7 @@ public class GameEvents : MonoBehaviour
 
         // Stored as "TRUE" or "FALSE" because bool.ToString gives "True" or "False" and it is then
         // upper-cased.
-        BellariaUtils.SetOption("SFX_ENABLED", GameInfo.SFXEnabled.ToString().ToUpper());
+        BellariaUtils.SetOption(Constants.SFX_ENABLED, GameInfo.SFXEnabled.ToString().ToUpper());
 
         GameObject.Find("SFX Button/SFX Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.SFXEnabled;
     }
@@ -300,7 +300,7 @@ public class GameEvents : MonoBehaviour
     {
         GameInfo.MusicEnabled = !GameInfo.MusicEnabled;
 
-        BellariaUtils.SetOption("MUSIC_ENABLED", GameInfo.MusicEnabled.ToString().ToUpper());
+        BellariaUtils.SetOption(Constants.MUSIC_ENABLED, GameInfo.MusicEnabled.ToString().ToUpper());
 
         GameObject.Find("Music Button/Music Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.MusicEnabled;
     }

@@ -82,7 +82,7 @@ public class GameInit : MonoBehaviour
 
         // Episode code 0 is the tutorial, which uses a fixed car with 5 upgrades in every stat in
         // place of the player's own.
-        if (GameInfo.CurrentEpisodeData.Code == 0)
+        if (GameInfo.CurrentEpisodeData.Code == Enums.Episode.Prologue)
         {
             GameInfo.Tutorial = true;
             TutorialObject.SetActive(true);
@@ -159,7 +159,7 @@ public class GameInit : MonoBehaviour
         GameInfo.BoostCount = 69;
         GameInfo.CurrentEpisode = (int)theGenerator.CurrentEpisode;
 
-        if (GameInfo.CurrentEpisode == 0)
+        if (GameInfo.CurrentEpisode == (int)Enums.Episode.Prologue)
         {
             GameInfo.Tutorial = true;
             TutorialObject.SetActive(true);

@@ -199,7 +199,7 @@ public class GameManager : MonoBehaviour
 
             // In episode 4 the countdown flags a false start under 1.8 seconds and plays one of
             // two taunts only once.
-            if (countdownTimer < 1.8f && GameInfo.CurrentEpisode == 4)
+            if (countdownTimer < 1.8f && GameInfo.CurrentEpisode == (int)Enums.Episode.Communism)
             {
                 BossFalseStart = true;
                 if (soundPlayed == false)

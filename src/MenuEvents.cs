@@ -509,7 +509,7 @@ public class MenuEvents : MonoBehaviour {
 		// Progress, including fuel just spent, is saved before the preloader scene replaces this
 		// one.
 		BellariaUtils.SavePlayerData();
-		Application.LoadLevel("PreloaderScene");
+		Application.LoadLevel(Constants.PRELOADER_SCENE);
 	}
 
 	/// <summary>
@@ -555,7 +555,7 @@ public class MenuEvents : MonoBehaviour {
 		GameInfo.SFXEnabled = !GameInfo.SFXEnabled;
 		MenuSoundManager.instance.ToggleSFX(GameInfo.PreviousWindow);
 		// bool.ToString gives "True" or "False", so the option is stored as "TRUE" or "FALSE".
-		BellariaUtils.SetOption("SFX_ENABLED", GameInfo.SFXEnabled.ToString().ToUpper());
+		BellariaUtils.SetOption(Constants.SFX_ENABLED, GameInfo.SFXEnabled.ToString().ToUpper());
 		// The "Disabled" overlay is visible while SFX is off.
 		GameObject.Find("SFX Button/SFX Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.SFXEnabled;
 	}
@@ -568,7 +568,7 @@ public class MenuEvents : MonoBehaviour {
 	{
 		GameInfo.MusicEnabled = !GameInfo.MusicEnabled;
 		MenuSoundManager.instance.ToggleMusic(GameInfo.PreviousWindow);
-		BellariaUtils.SetOption("MUSIC_ENABLED", GameInfo.MusicEnabled.ToString().ToUpper());
+		BellariaUtils.SetOption(Constants.MUSIC_ENABLED, GameInfo.MusicEnabled.ToString().ToUpper());
 		// The "Disabled" overlay is visible while music is off.
 		GameObject.Find("Music Button/Music Sprite/Disabled").GetComponent<SpriteRenderer>().enabled = !GameInfo.MusicEnabled;
 	}
@@ -850,7 +850,7 @@ public class MenuEvents : MonoBehaviour {
 	{
 		GameInfo.CurrentGameMode = Enums.GameMode.Challenge;
 		GameInfo.NextScene = Enums.Scene.Game;
-		Application.LoadLevel("PreloaderScene");
+		Application.LoadLevel(Constants.PRELOADER_SCENE);
 	}
 
 	/// <summary>
@@ -895,7 +895,7 @@ public class MenuEvents : MonoBehaviour {
 		// LevelsReclaimed 0, PrizeLevels[0] is granted, the achievement code ends in ".0", and the
 		// counter then becomes 1.
 		PlayerProgression.PremiumCredits += itemComponent.Achievement.PrizeLevels[itemComponent.Achievement.LevelsReclaimed];
-		string leaderboardCode = "com.talvino.ach." + System.Enum.GetName(typeof(Enums.Achievement), (int)itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
+		string leaderboardCode = Constants.ACHIEVEMENT_ID_START + System.Enum.GetName(typeof(Enums.Achievement), (int)itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
 		CloudPlayServices.instance.ReportAchievement(leaderboardCode);
 
 		bool found = false;
@@ -1036,7 +1036,7 @@ public class MenuEvents : MonoBehaviour {
 		Application.OpenURL("https://www.facebook.com/pages/Example-Game-Page/000000000000000");
 		// The like is recorded as "TRUE" and the button is hidden, whether or not the page was
 		// actually liked.
-		PlayerPrefs.SetString("Liked", "TRUE");
+		PlayerPrefs.SetString("Liked", Constants.TRUE);
 		go.SetActive(false);
 	}
 

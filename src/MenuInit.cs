@@ -31,7 +31,7 @@ public class MenuInit : MonoBehaviour
 
         if (!PlayerProgression.Initialized)
         {
-            Application.LoadLevelAdditive("InitScene");
+            Application.LoadLevelAdditive(Constants.INIT_SCENE);
 
             BillingService.Instance.CheckIfReady();
 

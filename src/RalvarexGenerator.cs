@@ -32,14 +32,14 @@ public class RalvarexGenerator : MonoBehaviour
 	/// </summary>
 	public static int Length;
 
-	[SerializeField, Range(1, 7)]
-	public int SpeedUpgrades = 7;
-	[SerializeField, Range(1, 7)]
-	public int SpinUpgrades = 7;
-	[SerializeField, Range(1, 7)]
-	public int SuspensionUpgrades = 7;
-	[SerializeField, Range(1, 7)]
-	public int TireUpgrades = 7;
+	[SerializeField, Range(Constants.VEHICLE_MIN_UPGRADE, Constants.VEHICLE_TOP_UPGRADE)]
+	public int SpeedUpgrades = Constants.VEHICLE_TOP_UPGRADE;
+	[SerializeField, Range(Constants.VEHICLE_MIN_UPGRADE, Constants.VEHICLE_TOP_UPGRADE)]
+	public int SpinUpgrades = Constants.VEHICLE_TOP_UPGRADE;
+	[SerializeField, Range(Constants.VEHICLE_MIN_UPGRADE, Constants.VEHICLE_TOP_UPGRADE)]
+	public int SuspensionUpgrades = Constants.VEHICLE_TOP_UPGRADE;
+	[SerializeField, Range(Constants.VEHICLE_MIN_UPGRADE, Constants.VEHICLE_TOP_UPGRADE)]
+	public int TireUpgrades = Constants.VEHICLE_TOP_UPGRADE;
 
 	public static RalvarexGenerator instance
 	{
@@ -204,7 +204,7 @@ public class RalvarexGenerator : MonoBehaviour
 			CreateNextTerrain2D(Vector2.zero);
 		}
 
-		if (GameInfo.CurrentEpisode == 5)
+		if (GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
 		{
 			// Episode 5 uses different spawn X offsets; the player spawns 5 units above the first
 			// collider point, wherever the kept car stood before, and the boss moves 5 below it.
@@ -222,7 +222,7 @@ public class RalvarexGenerator : MonoBehaviour
 
 		if (bossTarget != null)
 		{
-			if (GameInfo.CurrentEpisode == 5)
+			if (GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
 			{
 				bossTarget.transform.parent.Translate(new Vector2(33f, _lastTerrain2D.GetComponent<EdgeCollider2D>().points[0].y - 5));
 			}
@@ -387,36 +387,36 @@ public class RalvarexGenerator : MonoBehaviour
 		switch (GameInfo.CurrentEpisodeData.Code)
 		{
 			case Enums.Episode.Prologue:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Prologue/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Prologue/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.PROLOGUE_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.PROLOGUE_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.Hillbilly:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Hillbilly/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Hillbilly/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.HILLBILLY_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.HILLBILLY_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.Ghetto:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Ghetto/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Ghetto/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.GHETTO_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.GHETTO_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.Scifi:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Scifi/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Scifi/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.SCIFI_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.SCIFI_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.Communism:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Communism/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Communism/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.COMMUNISM_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.COMMUNISM_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.Escobar:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Escobar/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Escobar/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.ESCOBAR_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.ESCOBAR_MATERIAL_FOLDER);
 				break;
 			case Enums.Episode.FreakCircus:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Prologue/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Prologue/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.PROLOGUE_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.PROLOGUE_MATERIAL_FOLDER);
 				break;
 			default:
-				Artwork = Resources.LoadAll<GameObject>("Episodes/Hillbilly/Art");
-				Materials = Resources.LoadAll<Material>("Episodes/Hillbilly/Materials");
+				Artwork = Resources.LoadAll<GameObject>(Constants.HILLBILLY_ART_FOLDER);
+				Materials = Resources.LoadAll<Material>(Constants.HILLBILLY_MATERIAL_FOLDER);
 				break;
 		}
 

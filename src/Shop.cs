@@ -79,7 +79,7 @@ public class Shop  {
                 // used, looked up at index level - 1.
                 cheapestUpgrade = (new List<int> { vehicle.TopSpeedUpgrades, vehicle.SpinUpgrades, vehicle.SuspensionUpgrades, vehicle.TireUpgrades }).Min();
 
-                if (cheapestUpgrade < 7)
+                if (cheapestUpgrade < Constants.VEHICLE_TOP_UPGRADE)
                 {
                     if (vehicle.GetPriceForLevel(cheapestUpgrade - 1) < result)
                     {
@@ -105,7 +105,7 @@ public class Shop  {
         {
             cheapestUpgrade = (new List<int> { currentVehicle.TopSpeedUpgrades, currentVehicle.SpinUpgrades, currentVehicle.SuspensionUpgrades, currentVehicle.TireUpgrades }).Min();
             
-            if(cheapestUpgrade < 7)
+            if(cheapestUpgrade < Constants.VEHICLE_TOP_UPGRADE)
             {
                 if (currentVehicle.GetPriceForLevel(cheapestUpgrade - 1) < result)
                 {

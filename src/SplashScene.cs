@@ -40,13 +40,13 @@ public class SplashScene : MonoBehaviour
         else
         {
             Logo.GetComponent<SplashFadeIn>().IsFading = false;
-            Application.LoadLevel("MenuScene");
+            Application.LoadLevel(Constants.MENU_SCENE);
         }
     }
 
     IEnumerator StartLoading()
     {
-        this.operation = Application.LoadLevelAsync("MenuScene");
+        this.operation = Application.LoadLevelAsync(Constants.MENU_SCENE);
 
 
         float timer = 0f;

@@ -7,7 +7,7 @@ public class SpriteLoader : MonoBehaviour
     {
         // HD sprites are swapped in only when quality level 0 is selected. Any other level keeps
         // the sprites already assigned.
-        if ((int)GraphicsInitializer.GraphicsQuality == 0)
+        if (GraphicsInitializer.GraphicsQuality == Enums.GraphicsQuality.HD)
         {
             string url = "file://" + Application.dataPath.Replace("Assets", "AssetBundles/") + "ANDROID.unity3d";
 

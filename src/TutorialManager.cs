@@ -134,7 +134,7 @@ public class TutorialManager : MonoBehaviour
 
     void ReturnGravity()
     {
-        Physics2D.gravity = new Vector2(0.0F, -9.81F);
+        Physics2D.gravity = new Vector2(0.0F, Constants.NORMAL_GRAVITY);
     }
 
 	/// <summary>

@@ -133,7 +133,7 @@ public class UIManagerGame : MonoBehaviour
 
             // Episode 5 boss battles re-show only the container sprite and the special delivery
             // icon out of the hidden set.
-            if (GameInfo.CurrentEpisode == 5)
+            if (GameInfo.CurrentEpisode == (int)Enums.Episode.Escobar)
             {
                 GameObject.Find("Left Corner/Stars").transform.GetComponent<SpriteRenderer>().enabled = true;
                 GameObject.Find("Left Corner/Stars/Boss Special Delivery Icon").transform.GetComponent<SpriteRenderer>().enabled = true;
@@ -280,32 +280,32 @@ public class UIManagerGame : MonoBehaviour
             {
                 case 1:
 
-                    headerText.text = 1.ToString();
+                    headerText.text = Constants.HILLBILLY_FUEL_COST.ToString();
 
                     break;
                 case 2:
 
-                    headerText.text = 2.ToString();
+                    headerText.text = Constants.GHETTO_FUEL_COST.ToString();
 
                     break;
                 case 3:
 
-                    headerText.text = 2.ToString();
+                    headerText.text = Constants.SCIFI_FUEL_COST.ToString();
 
                     break;
                 case 4:
 
-                    headerText.text = 3.ToString();
+                    headerText.text = Constants.COMMUNISM_FUEL_COST.ToString();
 
                     break;
                 case 5:
 
-                    headerText.text = 3.ToString();
+                    headerText.text = Constants.ESCOBAR_FUEL_COST.ToString();
 
                     break;
                 case 6:
 
-                    headerText.text = 3.ToString();
+                    headerText.text = Constants.FREAK_CIRCUS_FUEL_COST.ToString();
 
                     break;
             }            

@@ -24,25 +24,25 @@ public class UpgradeItem : ShopItem {
         {
             case Enums.CarUpgrade.TopSpeed:
                 Level = Vehicle.TopSpeedUpgrades;
-                this.LanguageKey = "Upgrade.TopSpeed";
+                this.LanguageKey = Constants.UPGRADE_TOPSPEED_LANGUAGE_KEY;
                 break;
             case Enums.CarUpgrade.Spin:
                 Level = Vehicle.SpinUpgrades;
-                this.LanguageKey = "Upgrade.Spin";
+                this.LanguageKey = Constants.UPGRADE_SPIN_LANGUAGE_KEY;
                 break;
             case Enums.CarUpgrade.Suspension:
                 Level = Vehicle.SuspensionUpgrades;
-                this.LanguageKey = "Upgrade.Suspension";
+                this.LanguageKey = Constants.UPGRADE_SUSPENSION_LANGUAGE_KEY;
                 break;
             case Enums.CarUpgrade.Tires:
                 Level = Vehicle.TireUpgrades;
-                this.LanguageKey = "Upgrade.Tires";
+                this.LanguageKey = Constants.UPGRADE_TIRES_LANGUAGE_KEY;
                 break;
             default:
                 break;
         }
         // At level 7 or more the entry is maxed: no tag, and no clicks through the collider.
-        if (Level >= 7)
+        if (Level >= Constants.VEHICLE_TOP_UPGRADE)
         {
             this.MaxLevel = true;
             PriceTag.SetActive(false);

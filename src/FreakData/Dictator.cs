@@ -45,7 +45,7 @@ namespace FreakData {
     public class Communism : Episode {
         public Communism() {
             // The count passed here must match the checkpoint cases in CheckpointData.Init.
-            this._checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Communism, 9);
+            this._checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Communism, Constants.COMMUNISM_CHECKPOINT_COUNT);
         }
         public override Enums.Episode Code {
             get {
@@ -71,7 +71,7 @@ namespace FreakData {
         public override int BossStarRequirements {
             get {
                 // Needs 21 of the 27 possible stars.
-                return 21;
+                return Constants.COMMUNISM_BOSS_STAR_REQUIREMENTS;
             }
         }
         public override List<CheckpointData> Checkpoints {
@@ -85,48 +85,48 @@ namespace FreakData {
         public override int CreditsReward {
             get {
                 // Reward for this episode. Later episodes give larger credit rewards.
-                return 30000;
+                return Constants.COMMUNISM_CREDITS_REWARD;
             }
         }
         public override int FuelCost {
             get {
-                return 3;
+                return Constants.COMMUNISM_FUEL_COST;
             }
         }
         public override int PremiumCreditsReward {
             get {
-                return 75;
+                return Constants.COMMUNISM_PREMIUM_CREDITS_REWARD;
             }
         }
         public override string LevelFolder {
             get {
-                return "Episodes/Communism/Levels";
+                return Constants.COMMUNISM_LEVELS_FOLDER;
             }
         }
         public override string AmbientPath {
             get {
-                return "Sounds/Ambience/dictator_alarm";
+                return Constants.COMMUNISM_AMBIENT;
             }
         }
 
         public override string MusicPath {
             get {
-                return "Sounds/GameplayMusic/dictator";
+                return Constants.COMMUNISM_MUSIC;
             }
         }
         public override string BossMusicPath {
             get {
-                return "Sounds/GameplayMusic/dictator_boss";
+                return Constants.COMMUNISM_BOSS_MUSIC;
             }
         }
         public override string TireEffectPath {
             get {
-                return "Sounds/FX/suti_gravel";
+                return Constants.GRAVEL_EFFECT;
             }
         }
         public override string BrakeEffectPath {
             get {
-                return "Sounds/FX/jarrutus_gravel";
+                return Constants.GRAVEL_BRAKE_EFFECT;
             }
         }
     }

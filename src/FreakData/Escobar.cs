@@ -10,7 +10,7 @@ namespace FreakData
     {
         public Escobar()
         {
-            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Escobar, 10);
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Escobar, Constants.ESCOBAR_CHECKPOINT_COUNT);
         }
         public override Enums.Episode Code
         {
@@ -32,7 +32,7 @@ namespace FreakData
         public override int BossStarRequirements
         {
             // Needs 24 of the 30 possible stars.
-            get { return 24; }
+            get { return Constants.ESCOBAR_BOSS_STAR_REQUIREMENTS; }
         }
 
         public override List<CheckpointData> Checkpoints
@@ -49,7 +49,7 @@ namespace FreakData
 
         public override int FuelCost
         {
-            get { return 3; }
+            get { return Constants.ESCOBAR_FUEL_COST; }
         }
 
         public override int PremiumCreditsReward
@@ -59,28 +59,28 @@ namespace FreakData
 
         public override string LevelFolder
         {
-            get { return "Episodes/Escobar/Levels"; }
+            get { return Constants.ESCOBAR_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/ghetto_jump_excitement"; }
+            get { return Constants.ESCOBAR_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/Colombiano"; }
+            get { return Constants.ESCOBAR_MUSIC; }
         }
 		public override string BossMusicPath
         {
-            get { return "Sounds/GameplayMusic/Colombiano_boss"; }
+            get { return Constants.ESCOBAR_BOSS_MUSIC; }
         }
 
         public override string TireEffectPath
         {
             get
             {
-                return "Sounds/FX/suti_gravel";
+                return Constants.GRAVEL_EFFECT;
             }
         }
 
@@ -88,7 +88,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_gravel";
+                return Constants.GRAVEL_BRAKE_EFFECT;
             }
         }
     }

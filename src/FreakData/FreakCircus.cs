@@ -10,7 +10,7 @@ namespace FreakData
     {
         public FreakCircus()
         {
-            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.FreakCircus, 5);
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.FreakCircus, Constants.FREAK_CIRCUS_CHECKPOINT_COUNT);
         }
         public override Enums.Episode Code
         {
@@ -32,7 +32,7 @@ namespace FreakData
         public override int BossStarRequirements
         {
             // Needs 28 stars, which is more than the 15 this episode's own checkpoints can give.
-            get { return 28; }
+            get { return Constants.FREAK_CIRCUS_BOSS_STAR_REQUIREMENTS; }
         }
 
         public override List<CheckpointData> Checkpoints
@@ -43,45 +43,45 @@ namespace FreakData
 
         public override int CreditsReward
         {
-            get { return 50000; }
+            get { return Constants.FREAK_CIRCUS_CREDITS_REWARD; }
         }
 
         public override int FuelCost
         {
-            get { return 3; }
+            get { return Constants.FREAK_CIRCUS_FUEL_COST; }
         }
 
         public override int PremiumCreditsReward
         {
-            get { return 125; }
+            get { return Constants.FREAK_CIRCUS_PREMIUM_CREDITS_REWARD; }
         }
 
         public override string LevelFolder
         {
-            get { return "Episodes/FreakCircus/Levels"; }
+            get { return Constants.FREAK_CIRCUS_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/Circus_audience_excitement"; }
+            get { return Constants.FREAK_CIRCUS_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/Circus_jazz"; }
+            get { return Constants.PROLOGUE_MUSIC; }
         }
 
 		public override string BossMusicPath
         {
             // Reuses the Hillbilly boss track.
-            get { return "Sounds/GameplayMusic/Hillbilly_boss"; }
+            get { return Constants.HILLBILLY_BOSS_MUSIC; }
         }
 
         public override string TireEffectPath
         {
             get
             {
-                return "Sounds/FX/tyres_screeching";
+                return Constants.ASPHALT_EFFECT;
             }
         }
 
@@ -89,7 +89,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_asfaltti";
+                return Constants.ASPHALT_BRAKE_EFFECT;
             }
         }
     }

@@ -10,7 +10,7 @@ namespace FreakData
     {
         public Ghetto()
         {
-            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Ghetto, 7);
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Ghetto, Constants.GHETTO_CHECKPOINT_COUNT);
         }
         public override Enums.Episode Code
         {
@@ -32,7 +32,7 @@ namespace FreakData
         public override int BossStarRequirements
         {
             // Needs 15 of the 20 possible stars.
-            get { return 15; }
+            get { return Constants.GHETTO_BOSS_STAR_REQUIREMENTS; }
         }
 
         public override List<CheckpointData> Checkpoints
@@ -43,42 +43,42 @@ namespace FreakData
 
         public override int CreditsReward
         {
-            get { return 15000; }
+            get { return Constants.GHETTO_CREDITS_REWARD; }
         }
 
         public override int FuelCost
         {
-            get { return 2; }
+            get { return Constants.GHETTO_FUEL_COST; }
         }
 
         public override int PremiumCreditsReward
         {
-            get { return 25; }
+            get { return Constants.GHETTO_PREMIUM_CREDITS_REWARD; }
         }
 
         public override string LevelFolder
         {
-            get { return "Episodes/Ghetto/Levels"; }
+            get { return Constants.GHETTO_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/ghetto_jump_excitement"; }
+            get { return Constants.GHETTO_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/ghetto"; }
+            get { return Constants.GHETTO_MUSIC; }
         }
 		public override string BossMusicPath
         {
-            get { return "Sounds/GameplayMusic/ghetto_boss"; }
+            get { return Constants.GHETTO_BOSS_MUSIC; }
         }
         public override string TireEffectPath
         {
             get
             {
-                return "Sounds/FX/tyres_screeching";
+                return Constants.ASPHALT_EFFECT;
             }
         }
 
@@ -86,7 +86,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_asfaltti";
+                return Constants.ASPHALT_BRAKE_EFFECT;
             }
         }
     }

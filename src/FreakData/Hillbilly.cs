@@ -11,7 +11,7 @@ namespace FreakData
         public Hillbilly()
         {
             // Six checkpoints: 5×3 + 2 = 17 possible stars.
-            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Hillbilly, 6);
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Hillbilly, Constants.HILLBILLY_CHECKPOINT_COUNT);
             Available = true;
         }
         public override Enums.Episode Code
@@ -34,7 +34,7 @@ namespace FreakData
         public override int BossStarRequirements
         {
             // Needs 9 of the 17 possible stars.
-            get { return 9; }
+            get { return Constants.HILLBILLY_BOSS_STAR_REQUIREMENTS; }
         }
 
         public override List<CheckpointData> Checkpoints
@@ -45,42 +45,42 @@ namespace FreakData
 
         public override int CreditsReward
         {
-            get { return 10000; }
+            get { return Constants.HILLBILLY_CREDITS_REWARD; }
         }
 
         public override int FuelCost
         {
-            get { return 1; }
+            get { return Constants.HILLBILLY_FUEL_COST; }
         }
 
         public override int PremiumCreditsReward
         {
-            get { return 10; }
+            get { return Constants.HILLBILLY_PREMIUM_CREDITS_REWARD; }
         }
 
         public override string LevelFolder
         {
-            get { return "Episodes/Hillbilly/Levels"; }
+            get { return Constants.HILLBILLY_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/hillbilly_audience_excitement"; }
+            get { return Constants.HILLBILLY_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/Hillbilly"; }
+            get { return Constants.HILLBILLY_MUSIC; }
         }
 		public override string BossMusicPath
         {
-            get { return "Sounds/GameplayMusic/Hillbilly_boss"; }
+            get { return Constants.HILLBILLY_BOSS_MUSIC; }
         }
         public override string TireEffectPath
         {
             get
             {
-                return "Sounds/FX/suti_gravel";
+                return Constants.GRAVEL_EFFECT;
             }
         }
 
@@ -88,7 +88,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_gravel";
+                return Constants.GRAVEL_BRAKE_EFFECT;
             }
         }
     }

@@ -57,17 +57,17 @@ namespace FreakData
 
         public override string LevelFolder
         {
-            get { return "Episodes/Prologue/Levels"; }
+            get { return Constants.PROLOGUE_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/Circus_audience_excitement"; }
+            get { return Constants.PROLOGUE_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/Circus_jazz"; }
+            get { return Constants.PROLOGUE_MUSIC; }
         }
 		public override string BossMusicPath
         {
@@ -78,7 +78,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/tyres_screeching";
+                return Constants.ASPHALT_EFFECT;
             }
         }
 
@@ -86,7 +86,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_asfaltti";
+                return Constants.ASPHALT_BRAKE_EFFECT;
             }
         }
     }

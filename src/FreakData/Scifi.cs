@@ -10,7 +10,7 @@ namespace FreakData
     {
         public Scifi()
         {
-            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Scifi, 8);
+            _checkpoints = BellariaUtils.CreateBaseCheckpoints(Enums.Episode.Scifi, Constants.SCIFI_CHECKPOINT_COUNT);
         }
         public override Enums.Episode Code
         {
@@ -32,7 +32,7 @@ namespace FreakData
         public override int BossStarRequirements
         {
             // Needs 16 of the 24 possible stars.
-            get { return 16; }
+            get { return Constants.SCIFI_BOSS_STAR_REQUIREMENTS; }
         }
 
         public override List<CheckpointData> Checkpoints
@@ -43,43 +43,43 @@ namespace FreakData
 
         public override int CreditsReward
         {
-            get { return 20000; }
+            get { return Constants.SCIFI_CREDITS_REWARD; }
         }
 
         public override int FuelCost
         {
-            get { return 2; }
+            get { return Constants.SCIFI_FUEL_COST; }
         }
 
         public override int PremiumCreditsReward
         {
-            get { return 50; }
+            get { return Constants.SCIFI_PREMIUM_CREDITS_REWARD; }
         }
 
         public override string LevelFolder
         {
-            get { return "Episodes/Scifi/Levels"; }
+            get { return Constants.SCIFI_LEVELS_FOLDER; }
         }
 
         public override string AmbientPath
         {
-            get { return "Sounds/Ambience/scifi_air"; }
+            get { return Constants.SCIFI_AMBIENT; }
         }
 		
 		public override string MusicPath
         {
-            get { return "Sounds/GameplayMusic/scifi2_demo"; }
+            get { return Constants.SCIFI_MUSIC; }
         }
 		public override string BossMusicPath
         {
-            get { return "Sounds/GameplayMusic/scifi_boss"; }
+            get { return Constants.SCIFI_BOSS_MUSIC; }
         }
 
         public override string TireEffectPath
         {
             get
             {
-                return "Sounds/FX/tyres_screeching";
+                return Constants.ASPHALT_EFFECT;
             }
         }
 
@@ -87,7 +87,7 @@ namespace FreakData
         {
             get
             {
-                return "Sounds/FX/jarrutus_asfaltti";
+                return Constants.ASPHALT_BRAKE_EFFECT;
             }
         }
     }

@@ -119,12 +119,12 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.Sixth"; }
+            get { return Constants.VEHICLE_SIXTH_LANGUAGE_KEY; }
         }
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.SixthDescription"; }
+            get { return Constants.VEHICLE_SIXTH_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -142,7 +142,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/Dolan"; }
+            get { return Constants.DOLAN_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -163,7 +163,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/313"; }
+            get { return Constants.SIXTH_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
@@ -200,12 +200,12 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.Fifth"; }
+            get { return Constants.VEHICLE_FIFTH_LANGUAGE_KEY; }
         }
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.FifthDescription"; }
+            get { return Constants.VEHICLE_FIFTH_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -220,7 +220,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/Escobar"; }
+            get { return Constants.ESCOBAR_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -241,7 +241,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/sugar_engine"; }
+            get { return Constants.FIFTH_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
@@ -278,12 +278,12 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.Second"; }
+            get { return Constants.VEHICLE_SECOND_LANGUAGE_KEY; }
         }
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.SecondDescription"; }
+            get { return Constants.VEHICLE_SECOND_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -298,7 +298,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/LowRider"; }
+            get { return Constants.GHETTO_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -319,7 +319,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/lowrider"; }
+            get { return Constants.SECOND_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
@@ -357,12 +357,12 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.First"; }
+            get { return Constants.VEHICLE_FIRST_LANGUAGE_KEY; }
         }
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.FirstDescription"; }
+            get { return Constants.VEHICLE_FIRST_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -377,7 +377,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/Hillbilly"; }
+            get { return Constants.HILLBILLY_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -398,7 +398,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/hillbilly"; }
+            get { return Constants.FIRST_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
@@ -435,12 +435,12 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.Third"; }
+            get { return Constants.VEHICLE_THIRD_LANGUAGE_KEY; }
         }
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.ThirdDescription"; }
+            get { return Constants.VEHICLE_THIRD_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -455,7 +455,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/HoverCar"; }
+            get { return Constants.SCIFI_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -476,7 +476,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/hovercar"; }
+            get { return Constants.THIRD_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
@@ -514,13 +514,13 @@ namespace FreakData
 
         public override string LanguageKey
         {
-            get { return "Vehicle.Fourth"; }
+            get { return Constants.VEHICLE_FOURTH_LANGUAGE_KEY; }
         }
 
 
         public override string DescriptionLanguageKey
         {
-            get { return "Vehicle.FourthDescription"; }
+            get { return Constants.VEHICLE_FOURTH_DESCRIPTION_KEY; }
         }
 
         public override Enums.CreditType CreditType
@@ -535,7 +535,7 @@ namespace FreakData
 
         public override string Path
         {
-            get { return "Vehicles/Tank"; }
+            get { return Constants.COMMUNISM_VEHICLE_PATH; }
         }
 
         public override float MinRpm
@@ -556,7 +556,7 @@ namespace FreakData
 
         public override string EngineSoundPath
         {
-            get { return "Sounds/Engine Sounds/communism"; }
+            get { return Constants.FOURTH_CAR_SOUND; }
         }
 
         public override Enums.Vehicle GetID()
