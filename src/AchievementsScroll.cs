@@ -13,8 +13,8 @@ public class AchievementsScroll : MonoBehaviour {
 
 	private float translation;
 
-	private Vector3 velocity;
-	private Vector3 velocity2;
+	private Vector3 topSnapVelocity;
+	private Vector3 bottomSnapVelocity;
 
     private Transform achievementsTransform;
     private GameObject[] achievementButtons;
@@ -57,12 +57,12 @@ public class AchievementsScroll : MonoBehaviour {
             if (achievementsTransform.position.y > TopSnapPoint.transform.position.y)
 			{
 				translation = 0.0f;
-				achievementsTransform.position = Vector3.SmoothDamp(achievementsTransform.position, TopSnapPoint.transform.position, ref velocity, 0.2f);
+				achievementsTransform.position = Vector3.SmoothDamp(achievementsTransform.position, TopSnapPoint.transform.position, ref topSnapVelocity, 0.2f);
 			}
             else if (achievementsTransform.position.y < BottomSnapPoint.transform.position.y)
 			{
 				translation = 0.0f;
-				achievementsTransform.position = Vector3.SmoothDamp(achievementsTransform.position, BottomSnapPoint.transform.position, ref velocity2, 0.2f);
+				achievementsTransform.position = Vector3.SmoothDamp(achievementsTransform.position, BottomSnapPoint.transform.position, ref bottomSnapVelocity, 0.2f);
 			}
 		}
 	}

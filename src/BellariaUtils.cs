@@ -159,18 +159,18 @@ public class BellariaUtils : ScriptableObject
             // Merge old player data with new player data, if ID's are the same
             MergeSaveData(newPlayerData);
 
-            // Try to serialize the file for FullJSON format
+            // Try to serialize the file to FullSerializer's JSON format
             try
             {
                 Debug.Log("Trying to serialize file...");
 
-                fsData serializedCars;
+                fsData serializedData;
 
                 fsSerializer serializer = new fsSerializer();
                 // AssertSuccess throws on a failed serialization, which the catch below turns into
                 // a log line, leaving the old file untouched.
-                serializer.TrySerialize(newPlayerData.GetType(), newPlayerData, out serializedCars).AssertSuccess();
-                string str = fsJsonPrinter.CompressedJson(serializedCars);
+                serializer.TrySerialize(newPlayerData.GetType(), newPlayerData, out serializedData).AssertSuccess();
+                string str = fsJsonPrinter.CompressedJson(serializedData);
 
                 Debug.Log("Success! Saving it to hard disk...");
 

@@ -27,9 +27,9 @@ public class Button : MonoBehaviour {
 
             // Turning the collider off is what stops mouse events reaching the button; the flag
             // alone blocks nothing.
-            BoxCollider2D c = this.gameObject.GetComponent< BoxCollider2D >();
-            if (c != null) {
-                c.enabled = !value;
+            BoxCollider2D boxCollider = this.gameObject.GetComponent< BoxCollider2D >();
+            if (boxCollider != null) {
+                boxCollider.enabled = !value;
             }
         }
     }
@@ -54,10 +54,10 @@ public class Button : MonoBehaviour {
         // With no sprite assigned, the first SpriteRenderer on this object or its children becomes
         // the sprite target.
         if (ButtonSpriteObject == null) {
-            SpriteRenderer s = this.gameObject.GetComponentInChildren< SpriteRenderer >();
+            SpriteRenderer spriteRenderer = this.gameObject.GetComponentInChildren< SpriteRenderer >();
 
-            if (s != null) {
-                ButtonSpriteObject = s.gameObject;
+            if (spriteRenderer != null) {
+                ButtonSpriteObject = spriteRenderer.gameObject;
             }
         }
 

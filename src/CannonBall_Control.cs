@@ -62,12 +62,12 @@ public class CannonBall_Control : MonoBehaviour
 		// turned off.
 		if (collision.transform.name.Equals ("netPart")||collision.transform.name.Equals("staypoint")) {
 			Plr_control.PlayRopeBreakSound();
-					DistanceJoint2D[] dja = collision.gameObject.GetComponents<DistanceJoint2D> ();
-					foreach (DistanceJoint2D dj in dja) {
-                if (!dj.transform.parent.FindChild("brokenNetPart"))
+					DistanceJoint2D[] joints = collision.gameObject.GetComponents<DistanceJoint2D> ();
+					foreach (DistanceJoint2D joint in joints) {
+                if (!joint.transform.parent.FindChild("brokenNetPart"))
                 {
-							dj.enabled = false;
-						dj.name = "brokenNetPart";
+							joint.enabled = false;
+						joint.name = "brokenNetPart";
          }
       }
       collision.collider.enabled = false;

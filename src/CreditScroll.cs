@@ -12,14 +12,14 @@ public class CreditScroll : MonoBehaviour {
 
     private float translation;
 
-    private Vector3 velocity;
-    private Vector3 velocity2;
+    private Vector3 leftSnapVelocity;
+    private Vector3 rightSnapVelocity;
 
-    private Transform coinTransform;
+    private Transform containerTransform;
 
     void Start()
     {
-        coinTransform = ScrollContainer.transform;
+        containerTransform = ScrollContainer.transform;
     }
 
     void Update()
@@ -30,7 +30,7 @@ public class CreditScroll : MonoBehaviour {
             MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(touchPos);
             // Horizontal drag delta; also used as the inertia speed after release.
             translation = MenuEvents.MouseWP.x - MenuEvents.OldMouseWP.x;
-            coinTransform.Translate(Vector2.right * (translation));
+            containerTransform.Translate(Vector2.right * (translation));
             MenuEvents.OldMouseWP = MenuEvents.MouseWP;
         }
         else
@@ -46,19 +46,19 @@ public class CreditScroll : MonoBehaviour {
                 {
                     translation -= Time.deltaTime;
                 }
-                coinTransform.Translate(Vector2.right * (translation));
+                containerTransform.Translate(Vector2.right * (translation));
             }
 
             //snap
-            if (coinTransform.position.x < LeftSnapPoint.transform.position.x)
+            if (containerTransform.position.x < LeftSnapPoint.transform.position.x)
             {
                 translation = 0.0f;
-                coinTransform.position = Vector3.SmoothDamp(coinTransform.position, LeftSnapPoint.transform.position, ref velocity, 0.2f);
+                containerTransform.position = Vector3.SmoothDamp(containerTransform.position, LeftSnapPoint.transform.position, ref leftSnapVelocity, 0.2f);
             }
-            else if (coinTransform.position.x > RightSnapPoint.transform.position.x)
+            else if (containerTransform.position.x > RightSnapPoint.transform.position.x)
             {
                 translation = 0.0f;
-                coinTransform.position = Vector3.SmoothDamp(coinTransform.position, RightSnapPoint.transform.position, ref velocity2, 0.2f);
+                containerTransform.position = Vector3.SmoothDamp(containerTransform.position, RightSnapPoint.transform.position, ref rightSnapVelocity, 0.2f);
             }
         }
     }

@@ -33,7 +33,7 @@ public class DailySoundManager : MonoBehaviour
     private static DailySoundManager _instance;
 
     private Transform cameraTransform;
-    private FMODAsset musicInstance;
+    private FMODAsset musicAsset;
 
     private EventInstance music;
 
@@ -106,12 +106,12 @@ public class DailySoundManager : MonoBehaviour
 
     private void LoadMusic()
     {
-        musicInstance = DailyMusic;
+        musicAsset = DailyMusic;
 
         // Created only once, so calling this again restarts the same event.
         if (music == null)
         {
-            music = FMOD_StudioSystem.instance.GetEvent(musicInstance);
+            music = FMOD_StudioSystem.instance.GetEvent(musicAsset);
         }
 
         if (GameInfo.MusicEnabled)

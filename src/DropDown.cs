@@ -15,7 +15,7 @@ public class DropDown : MonoBehaviour {
 
 	private Transform myTransform;
 	private Vector3 startPoint;
-	private Vector3 tempPosition;
+	private Vector3 targetPosition;
 
 	private Vector3 velocity = Vector3.zero;
 
@@ -35,7 +35,7 @@ public class DropDown : MonoBehaviour {
 		{
 			// isSliding is never cleared, so SmoothDamp keeps running every frame after the first
 			// toggle.
-			myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, tempPosition, ref velocity, Slow);
+			myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, targetPosition, ref velocity, Slow);
 		}
 	}
 	
@@ -46,11 +46,11 @@ public class DropDown : MonoBehaviour {
 		if (Visible)
 		{
 			// Offset from the start position, so toggling in the middle of a slide keeps the target.
-			tempPosition = new Vector3(startPoint.x, startPoint.y + OffSet, startPoint.z);
+			targetPosition = new Vector3(startPoint.x, startPoint.y + OffSet, startPoint.z);
 		}
 		else
 		{
-			tempPosition = startPoint;
+			targetPosition = startPoint;
 		}
 	}
 }

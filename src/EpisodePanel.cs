@@ -160,25 +160,25 @@ public class EpisodePanel : MonoBehaviour {
 
 							// Stars are the count of the first three objectives done (0–3),
 							// indexing StarIcons. Each checkpoint needs at least three objectives.
-							int playableCount = 0;
+							int starCount = 0;
 							checkpointObject.transform.FindChild("Checkpoint Sprite").GetComponent<SpriteRenderer>().sprite = UIManagerMenu.instance.CheckpointIcons[2];
 
 							if (c.Objectives[0].Done)
 							{
-								playableCount++;
+								starCount++;
 							}
 
 							if (c.Objectives[1].Done)
 							{
-								playableCount++;
+								starCount++;
 							}
 
 							if (c.Objectives[2].Done)
 							{
-								playableCount++;
+								starCount++;
 							}
 
-							checkpointObject.transform.FindChild("Stars Sprite").GetComponent<SpriteRenderer>().sprite = UIManagerMenu.instance.StarIcons[playableCount];
+							checkpointObject.transform.FindChild("Stars Sprite").GetComponent<SpriteRenderer>().sprite = UIManagerMenu.instance.StarIcons[starCount];
 						}
 					}
 					else

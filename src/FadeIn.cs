@@ -8,7 +8,7 @@ public class FadeIn : MonoBehaviour {
     public float Speed = 1.0f;
     public float Delay;
 
-    private float i = 0.0f;
+    private float brightness = 0.0f;
 	
 	void Awake()
 	{
@@ -22,15 +22,15 @@ public class FadeIn : MonoBehaviour {
 
         if (Delay < 0)
         {
-            if (i < 1.0f)
+            if (brightness < 1.0f)
             {
-                gameObject.renderer.material.SetColor("_Color", new Color(i, i, i));
+                gameObject.renderer.material.SetColor("_Color", new Color(brightness, brightness, brightness));
                 // Speed 1 takes about 1 s to reach full white, and Speed 2 about 0.5 s.
-                i += Speed * Time.deltaTime;
+                brightness += Speed * Time.deltaTime;
             }
             else
             {
-                // Clamps to pure white, since i can go past 1 on the last step.
+                // Clamps to pure white, since brightness can go past 1 on the last step.
                 gameObject.renderer.material.SetColor("_Color", new Color(1, 1, 1));
             }
         }

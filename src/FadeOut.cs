@@ -6,7 +6,7 @@ using UnityEngine;
 public class FadeOut : MonoBehaviour {
     public bool IsFading;
 
-    private float i = 1.0f;
+    private float brightness = 1.0f;
 
     void Start()
     {
@@ -17,10 +17,10 @@ public class FadeOut : MonoBehaviour {
     {
         if(IsFading)
         {
-            if (i > 0.0f)
+            if (brightness > 0.0f)
             {
-                gameObject.renderer.material.SetColor("_Color", new Color(i, i, i));
-                i -= Time.deltaTime;
+                gameObject.renderer.material.SetColor("_Color", new Color(brightness, brightness, brightness));
+                brightness -= Time.deltaTime;
             }
             else
             {

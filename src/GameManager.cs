@@ -122,16 +122,16 @@ public class GameManager : MonoBehaviour
             }
             else if (AscendingTimer > (TimeLimit - 5) && AscendingTimer <= TimeLimit)
             {
-                float index = AscendingTimer - UIAscendingTimer;
-                if (index <= 0.25f)
+                float secondFraction = AscendingTimer - UIAscendingTimer;
+                if (secondFraction <= 0.25f)
                 {
                     UIManagerGame.instance.ChangeTimerColor(Constants.TEXT_RED);
                 }
-                else if (index > 0.25f && index <= 0.5f)
+                else if (secondFraction > 0.25f && secondFraction <= 0.5f)
                 {
                     UIManagerGame.instance.ChangeTimerColor(Constants.TEXT_WHITE);
                 }
-                else if (index > 0.5f && index <= 0.75f)
+                else if (secondFraction > 0.5f && secondFraction <= 0.75f)
                 {
                     UIManagerGame.instance.ChangeTimerColor(Constants.TEXT_RED);
                 }

@@ -225,10 +225,10 @@ public class MenuEvents : MonoBehaviour {
 		var bFacebook = GameObject.Find("Curtain/Content/Facebook Button");
 		if(bFacebook != null)
 		{
-			var s0 = bFacebook.GetComponent<SlideOut>();
-			if(s0 != null)
+			var facebookSlideOut = bFacebook.GetComponent<SlideOut>();
+			if(facebookSlideOut != null)
 			{
-				s0.IsSliding = true;
+				facebookSlideOut.IsSliding = true;
 			}
 		}
 		if(b != null)
@@ -236,10 +236,10 @@ public class MenuEvents : MonoBehaviour {
 			b.Disabled = true;
 		}
 
-		var s1 = go.GetComponent<SlideOut>();
-		if(s1 != null)
+		var playSlideOut = go.GetComponent<SlideOut>();
+		if(playSlideOut != null)
 		{
-			s1.IsSliding = true;
+			playSlideOut.IsSliding = true;
 		}
 		// Before the tutorial is completed, Play skips episode selection and loads the prologue
 		// directly as episode 0.
@@ -895,8 +895,8 @@ public class MenuEvents : MonoBehaviour {
 		// LevelsReclaimed 0, PrizeLevels[0] is granted, the achievement code ends in ".0", and the
 		// counter then becomes 1.
 		PlayerProgression.PremiumCredits += itemComponent.Achievement.PrizeLevels[itemComponent.Achievement.LevelsReclaimed];
-		string leaderboardCode = Constants.ACHIEVEMENT_ID_START + System.Enum.GetName(typeof(Enums.Achievement), (int)itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
-		CloudPlayServices.instance.ReportAchievement(leaderboardCode);
+		string achievementCode = Constants.ACHIEVEMENT_ID_START + System.Enum.GetName(typeof(Enums.Achievement), (int)itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
+		CloudPlayServices.instance.ReportAchievement(achievementCode);
 
 		bool found = false;
 		// Every Reclaim entry with this achievement type is incremented. If there is none, one is
@@ -932,7 +932,7 @@ public class MenuEvents : MonoBehaviour {
 	{
 		// Unlike the other purchase handlers, this one returns the sound instead of setting a ref
 		// parameter.
-		Enums.UISounds returnstuff = Enums.UISounds.Default;
+		Enums.UISounds sound = Enums.UISounds.Default;
 		if (item != null && item is GemDialog)
 		{
 			var gemDialog = item as GemDialog;
@@ -944,19 +944,19 @@ public class MenuEvents : MonoBehaviour {
 			UIManagerMenu.instance.HideOutOfCoinsDialog();
 			if (Shop.CanAfford(Enums.CreditType.PremiumCredits, gemsNeeded))
 			{
-				returnstuff = Enums.UISounds.CashRegister;
+				sound = Enums.UISounds.CashRegister;
 				PlayerProgression.PremiumCredits -= gemsNeeded;
 				PlayerProgression.Credits += coinsMissing;
 			}
 			else
 			{
-				returnstuff = Enums.UISounds.Default;
+				sound = Enums.UISounds.Default;
 				UIManagerMenu.instance.ShowBuyGemConfirmation();
 			}
 		}
 
 		UIManagerMenu.instance.UpdateStats();
-		return returnstuff;
+		return sound;
 	}
 
 	public void OnAchievementsTabClicked()

@@ -42,12 +42,12 @@ public class MenuInit : MonoBehaviour
             BellariaUtils.SetFrameCap();
             BellariaUtils.InitGame();
 
-            GameObject test = GameObject.FindGameObjectWithTag("Curtain Panel");
+            GameObject curtain = GameObject.FindGameObjectWithTag("Curtain Panel");
 
-            if (test == null)
+            if (curtain == null)
             {
-                test = Instantiate(CurtainPanelPrefab) as GameObject;
-                test.name = "Curtain";
+                curtain = Instantiate(CurtainPanelPrefab) as GameObject;
+                curtain.name = "Curtain";
             }
 
 			

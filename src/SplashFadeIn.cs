@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SplashFadeIn : MonoBehaviour {
-	private float i = 0.0f;
+	private float brightness = 0.0f;
 	public float Delay;
 	public bool IsFading = true;
 	public float Speed = 1.0f;
@@ -23,13 +23,13 @@ public class SplashFadeIn : MonoBehaviour {
 		if (IsFading) {
 			Delay -= Time.deltaTime;
 			if (Delay < 0.0f) {
-				// i rises from 0 to 1 at Speed per second. With Speed 1, the fade from black to
+				// brightness rises from 0 to 1 at Speed per second. With Speed 1, the fade from black to
 				// white takes one second.
-				if (i < 1.0f) {
-					gameObject.renderer.material.SetColor("_Color", new Color(i, i, i));
-					i += Speed * Time.deltaTime;
+				if (brightness < 1.0f) {
+					gameObject.renderer.material.SetColor("_Color", new Color(brightness, brightness, brightness));
+					brightness += Speed * Time.deltaTime;
 				} else {
-					// i can pass 1 in its last step, so the colour is pinned to exact white.
+					// brightness can pass 1 in its last step, so the colour is pinned to exact white.
 					gameObject.renderer.material.SetColor("_Color", new Color(1f, 1f, 1f));
 				}
 			}

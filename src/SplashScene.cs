@@ -6,7 +6,7 @@ public class SplashScene : MonoBehaviour
 {
     bool isPro;
     AsyncOperation operation;
-    float i;
+    float brightness;
     public GameObject Logo;
     public GameObject ProgressBar;
 
@@ -55,10 +55,10 @@ public class SplashScene : MonoBehaviour
         {
             timer += Time.deltaTime * 0.01f;
 
-            if (i < 1f)
+            if (brightness < 1f)
             {
-                Logo.renderer.material.SetColor("_Color", new Color(i, i, i));
-                i += Time.deltaTime * 4;
+                Logo.renderer.material.SetColor("_Color", new Color(brightness, brightness, brightness));
+                brightness += Time.deltaTime * 4;
             }
             else
                 Logo.renderer.material.SetColor("_Color", new Color(1, 1, 1));

@@ -37,7 +37,7 @@ public class StatsCounter : MonoBehaviour
     private TextMesh levelText;
     private float spin;
     public static bool Scoring;
-    float checkInterval;
+    float groundTime;
     float airMultiplier = 1;
     private float airTime;
     private Stats stats;
@@ -66,12 +66,12 @@ public class StatsCounter : MonoBehaviour
             
             if (!CarInfo.isAir)
             {
-                checkInterval += Time.deltaTime;
+                groundTime += Time.deltaTime;
 
             }
             else
             {
-                checkInterval = 0;
+                groundTime = 0;
             }
             
             Vector2 newForward = myTransform.right;
@@ -159,9 +159,9 @@ public class StatsCounter : MonoBehaviour
                 }
             }
 
-            // A trick is banked only after 0.5 s of continuous ground contact, since checkInterval
+            // A trick is banked only after 0.5 s of continuous ground contact, since groundTime
             // resets whenever the car is airborne.
-            if (checkInterval > 0.5f && Scoring)
+            if (groundTime > 0.5f && Scoring)
             {
                 CheckSuccession();
             }
@@ -223,7 +223,7 @@ public class StatsCounter : MonoBehaviour
         airTime = 0;
         spinScore = 0;
         wheelieScore = 0;
-        checkInterval = 0;
+        groundTime = 0;
         Scoring = false;
         jumpFailed = false;
     }

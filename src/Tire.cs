@@ -72,11 +72,11 @@ public class Tire : MonoBehaviour
     void RayCast()
     {
         // Ray straight down with no length limit; the tire's own collider may be the first hit.
-        RaycastHit2D ray = Physics2D.Raycast(transform.position, -Vector2.up);
+        RaycastHit2D hit = Physics2D.Raycast(transform.position, -Vector2.up);
 
-        if (ray.collider != null)
+        if (hit.collider != null)
         {
-            float triggerRange = Vector2.Distance(ray.point, transform.position);
+            float groundDistance = Vector2.Distance(hit.point, transform.position);
 
             switch (currentTire)
             {
@@ -84,7 +84,7 @@ public class Tire : MonoBehaviour
                 case "front_tire":
                     // A wheel counts as airborne when the ground is over 1 unit below it. Only
                     // landing clears the flag again.
-                    if (triggerRange > 1 && frontAirTime > 0.01f)
+                    if (groundDistance > 1 && frontAirTime > 0.01f)
                     {
                         CarInfo.isFrontAir = true;
                         
@@ -93,7 +93,7 @@ public class Tire : MonoBehaviour
                     break;
 
                 case "rear_tire":
-                    if (triggerRange > 1 && rearAirTime > 0.01f)
+                    if (groundDistance > 1 && rearAirTime > 0.01f)
                     {
                         CarInfo.isRearAir = true;
 

@@ -7,8 +7,8 @@ public class TouchInput : MonoBehaviour
     public GameObject GasSprite;
     public GameObject BrakeSprite;
 
-    Vector3 scaleVector = new Vector3(0.28f, 0.28f, 1f);
-    Vector3 normalValue = new Vector3(0.3f, 0.3f, 1f);
+    Vector3 pressedScale = new Vector3(0.28f, 0.28f, 1f);
+    Vector3 normalScale = new Vector3(0.3f, 0.3f, 1f);
 
     // Use this for initialization
     void Start()
@@ -25,14 +25,14 @@ public class TouchInput : MonoBehaviour
     {
         if (!GameManager.IsPaused && !GameManager.IsDead)
         {
-            Touch[] _touch = Input.touches;
+            Touch[] touches = Input.touches;
 
             car.Direction = 0.0f;
 
-            GasSprite.transform.localScale = normalValue;
-            BrakeSprite.transform.localScale = normalValue;
+            GasSprite.transform.localScale = normalScale;
+            BrakeSprite.transform.localScale = normalScale;
 
-            if (_touch.Length > 0)
+            if (touches.Length > 0)
             {
 
                 for (int i = 0; i < Input.touchCount; i++)
@@ -41,7 +41,7 @@ public class TouchInput : MonoBehaviour
                     {
                         // With a zero direction the ray only tests the point under the touch, in
                         // GUI camera world space.
-                        RaycastHit2D hit = Physics2D.Raycast(GUICamera.ScreenToWorldPoint(_touch[i].position), Vector2.zero);
+                        RaycastHit2D hit = Physics2D.Raycast(GUICamera.ScreenToWorldPoint(touches[i].position), Vector2.zero);
 
                         if (hit.collider != null)
                         {
@@ -51,13 +51,13 @@ public class TouchInput : MonoBehaviour
                             {
                                 // 0.28 against the normal 0.3 gives a slight shrink as pressed
                                 // feedback.
-                                BrakeSprite.transform.localScale = scaleVector;
+                                BrakeSprite.transform.localScale = pressedScale;
                                 car.Direction = -1.0f;
                             }
 
                             if (hit.collider.name == "Gas")
                             {
-                                GasSprite.transform.localScale = scaleVector;
+                                GasSprite.transform.localScale = pressedScale;
 
                                 if (car.Direction != -1.0f)
                                     car.Direction = 1.0f;

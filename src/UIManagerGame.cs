@@ -60,8 +60,8 @@ public class UIManagerGame : MonoBehaviour
     private float oldEulerZRpm;
     private float oldEulerZSpeed;
 
-    private float velocity;
-    private float velocity2;
+    private float rpmNeedleVelocity;
+    private float speedNeedleVelocity;
     private float velocity3;
     private float velocity4;
 
@@ -154,7 +154,7 @@ public class UIManagerGame : MonoBehaviour
                 // Damping starts from the previous frame's result, not from the transform. The RPM
                 // needle eases over about 0.5 s, while the speed needle below uses 0.05 s and
                 // tracks almost instantly.
-                eulerZRpm = Mathf.SmoothDamp(oldEulerZRpm, eulerZRpm, ref velocity, 0.5f);
+                eulerZRpm = Mathf.SmoothDamp(oldEulerZRpm, eulerZRpm, ref rpmNeedleVelocity, 0.5f);
                 RPMPointer.transform.localEulerAngles = new Vector3(0, 0, eulerZRpm);
 
                 oldEulerZRpm = eulerZRpm;
@@ -165,7 +165,7 @@ public class UIManagerGame : MonoBehaviour
                 // The speed needle runs from 105 at standstill to -110 at MaxSpeed. Mathf.Lerp
                 // clamps the ratio, so speeds above MaxSpeed hold the needle at -110.
                 eulerZSpeed = Mathf.Lerp(105, -110, CarInfo.Speed / CarInfo.MaxSpeed);
-                eulerZSpeed = Mathf.SmoothDamp(oldEulerZSpeed, eulerZSpeed, ref velocity2, 0.05f);
+                eulerZSpeed = Mathf.SmoothDamp(oldEulerZSpeed, eulerZSpeed, ref speedNeedleVelocity, 0.05f);
                 SpeedPointer.transform.localEulerAngles = new Vector3(0, 0, eulerZSpeed);
 
                 oldEulerZSpeed = eulerZSpeed;
@@ -272,7 +272,7 @@ public class UIManagerGame : MonoBehaviour
 
         if(!PlayerProgression.UnlimitedFuel)
         {
-            TextMesh headerText = PausePanel.transform.FindChild("Restart Button/Restart Sprite/Fuel Text").GetComponent<TextMesh>();
+            TextMesh fuelText = PausePanel.transform.FindChild("Restart Button/Restart Sprite/Fuel Text").GetComponent<TextMesh>();
 
             // The fuel figure shown on the restart button depends on the episode. Episodes outside
             // 1 to 6 leave whatever text the prefab already had.
@@ -280,32 +280,32 @@ public class UIManagerGame : MonoBehaviour
             {
                 case 1:
 
-                    headerText.text = Constants.HILLBILLY_FUEL_COST.ToString();
+                    fuelText.text = Constants.HILLBILLY_FUEL_COST.ToString();
 
                     break;
                 case 2:
 
-                    headerText.text = Constants.GHETTO_FUEL_COST.ToString();
+                    fuelText.text = Constants.GHETTO_FUEL_COST.ToString();
 
                     break;
                 case 3:
 
-                    headerText.text = Constants.SCIFI_FUEL_COST.ToString();
+                    fuelText.text = Constants.SCIFI_FUEL_COST.ToString();
 
                     break;
                 case 4:
 
-                    headerText.text = Constants.COMMUNISM_FUEL_COST.ToString();
+                    fuelText.text = Constants.COMMUNISM_FUEL_COST.ToString();
 
                     break;
                 case 5:
 
-                    headerText.text = Constants.ESCOBAR_FUEL_COST.ToString();
+                    fuelText.text = Constants.ESCOBAR_FUEL_COST.ToString();
 
                     break;
                 case 6:
 
-                    headerText.text = Constants.FREAK_CIRCUS_FUEL_COST.ToString();
+                    fuelText.text = Constants.FREAK_CIRCUS_FUEL_COST.ToString();
 
                     break;
             }            

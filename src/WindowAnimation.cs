@@ -13,9 +13,9 @@ public class WindowAnimation : MonoBehaviour {
 	[Range(0, 1)]
 	public float Slow = 0.125f;
 	private Vector3 startPosition;
-	private Vector3 tempPosition;
-	private Vector3 velocity;
-	private Vector3 velocity2;
+	private Vector3 overshootPosition;
+	private Vector3 overshootVelocity;
+	private Vector3 settleVelocity;
 	[Range(0.5f, 2)]
 	public float OffLap = 1f;
 
@@ -35,22 +35,22 @@ public class WindowAnimation : MonoBehaviour {
 				// Starts 15 units off to the side along the transform's local axes.
 				myTransform.Translate(Vector3.right * -distance);
 				// Overshoot target: with rest x = 2 and OffLap 1, the window first reaches x = 3.
-				tempPosition = new Vector3(startPosition.x + OffLap, startPosition.y, startPosition.z);
+				overshootPosition = new Vector3(startPosition.x + OffLap, startPosition.y, startPosition.z);
 				break;
 			
 			case Enums.Direction.Right:
 				myTransform.Translate(Vector3.right * distance);
-				tempPosition = new Vector3(startPosition.x - OffLap, startPosition.y, startPosition.z);
+				overshootPosition = new Vector3(startPosition.x - OffLap, startPosition.y, startPosition.z);
 				break;
 			
 			case Enums.Direction.Up:
 				myTransform.Translate(Vector3.up * distance);
-				tempPosition = new Vector3(startPosition.x, startPosition.y - OffLap, startPosition.z);
+				overshootPosition = new Vector3(startPosition.x, startPosition.y - OffLap, startPosition.z);
 				break;
 			
 			case Enums.Direction.Down:
 				myTransform.Translate(Vector3.up * -distance);
-				tempPosition = new Vector3(startPosition.x, startPosition.y + OffLap, startPosition.z);
+				overshootPosition = new Vector3(startPosition.x, startPosition.y + OffLap, startPosition.z);
 				break;
 			default:
 				myTransform.Translate(Vector3.up * distance);
@@ -63,14 +63,14 @@ public class WindowAnimation : MonoBehaviour {
 		if (isAnimating) {
 			if (!throwBack) {
 				// Slow is the SmoothDamp time, roughly the seconds taken to reach the target.
-				myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, tempPosition, ref velocity, Slow);
+				myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, overshootPosition, ref overshootVelocity, Slow);
 				// Within 0.1 units of the overshoot point, it switches to settling back to the
 				// rest position.
-				if (Vector3.Distance(myTransform.localPosition, tempPosition) < 0.1f) {
+				if (Vector3.Distance(myTransform.localPosition, overshootPosition) < 0.1f) {
 					throwBack = true;
 				}
 			} else {
-				myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, startPosition, ref velocity2, Slow);
+				myTransform.localPosition = Vector3.SmoothDamp(myTransform.localPosition, startPosition, ref settleVelocity, Slow);
 			}
 		}
 	}
