@@ -433,9 +433,7 @@ public class BellariaUtils : ScriptableObject
 
     public static GhostCarData LoadGhostCar(int episode, int checkpoint)
     {
-        GhostCarData result = null;
-
-        return result;
+        return null;
     }
 
     /// <summary>
@@ -444,11 +442,7 @@ public class BellariaUtils : ScriptableObject
     /// </summary>
     public static string GetGhostCarPath(int episode, int checkpoint)
     {
-        string result = string.Empty;
-
-        result = Application.persistentDataPath + Constants.GHOST_CAR_PATH + episode + "_" + checkpoint + ".dat";
-
-        return result;
+        return Application.persistentDataPath + Constants.GHOST_CAR_PATH + episode + "_" + checkpoint + ".dat";
     }
 
 
@@ -465,28 +459,22 @@ public class BellariaUtils : ScriptableObject
             switch (i)
             {
                 case 1:
-                    FreakData.HillbillyCar hillbillyCar = new FreakData.HillbillyCar();
-                    vehiclesList.Add(hillbillyCar);
+                    vehiclesList.Add(new FreakData.HillbillyCar());
                     break;
                 case 2:
-                    FreakData.GhettoCar ghettoCar = new FreakData.GhettoCar();
-                    vehiclesList.Add(ghettoCar);
+                    vehiclesList.Add(new FreakData.GhettoCar());
                     break;
                 case 3:
-                    FreakData.ScifiCar scifiCar = new FreakData.ScifiCar();
-                    vehiclesList.Add(scifiCar);
+                    vehiclesList.Add(new FreakData.ScifiCar());
                     break;
                 case 4:
-                    FreakData.TankCar tankCar = new FreakData.TankCar();
-                    vehiclesList.Add(tankCar);
+                    vehiclesList.Add(new FreakData.TankCar());
                     break;
                 case 5:
-                    FreakData.EscobarCar escobarCar = new FreakData.EscobarCar();
-                    vehiclesList.Add(escobarCar);
+                    vehiclesList.Add(new FreakData.EscobarCar());
                     break;
                 case 6:
-                    FreakData.DolanCar dolanCar = new FreakData.DolanCar();
-                    vehiclesList.Add(dolanCar);
+                    vehiclesList.Add(new FreakData.DolanCar());
                     break;
             }
         }
@@ -507,28 +495,22 @@ public class BellariaUtils : ScriptableObject
             switch(i)
             {
                 case 0:
-                    FreakData.Hillbilly hillbillyEpisode = new FreakData.Hillbilly();
-                    list.Add(hillbillyEpisode);
+                    list.Add(new FreakData.Hillbilly());
                     break;
                 case 1:
-                    FreakData.Ghetto ghettoEpisode = new FreakData.Ghetto();
-                    list.Add(ghettoEpisode);
+                    list.Add(new FreakData.Ghetto());
                     break;
                 case 2:
-                    FreakData.Scifi scifiEpisode = new FreakData.Scifi();
-                    list.Add(scifiEpisode);
+                    list.Add(new FreakData.Scifi());
                     break;
                 case 3:
-                    FreakData.Communism communismEpisode = new FreakData.Communism();
-                    list.Add(communismEpisode);
+                    list.Add(new FreakData.Communism());
                     break;
                 case 4:
-                    FreakData.Escobar escobarEpisode = new FreakData.Escobar();
-                    list.Add(escobarEpisode);
+                    list.Add(new FreakData.Escobar());
                     break;
                 case 5:
-                    FreakData.Episode freakCircusEpisode = new FreakData.FreakCircus();
-                    list.Add(freakCircusEpisode);
+                    list.Add(new FreakData.FreakCircus());
                     break;
             }
         }
@@ -618,9 +600,7 @@ public class BellariaUtils : ScriptableObject
     /// </summary>
     public static void AddPremiumCredits(int value)
     {
-        int currentPremiumCredits = PlayerProgression.PremiumCredits;
-        int targetPremiumCredits = currentPremiumCredits + value;
-        SetPremiumCredits(targetPremiumCredits);
+        SetPremiumCredits(PlayerProgression.PremiumCredits + value);
     }
 
 
@@ -721,9 +701,7 @@ public class BellariaUtils : ScriptableObject
         int result = -1;
 
         Match m = new Regex(@"\d+").Match(value);
-        string resultString = m.Value;
-
-        if (int.TryParse(resultString, out result))
+        if (int.TryParse(m.Value, out result))
         {
             return result;
         }
@@ -737,11 +715,7 @@ public class BellariaUtils : ScriptableObject
 
     public static string GetLanguageString()
     {
-        string result = string.Empty;
-
-        result = PlayerPrefs.GetString(Constants.CURRENT_LANGUAGE, string.Empty);
-
-        return result;
+        return PlayerPrefs.GetString(Constants.CURRENT_LANGUAGE, string.Empty);
     }
 
     public static void SetLanguage(string value)
@@ -876,16 +850,12 @@ public class BellariaUtils : ScriptableObject
     /// <returns></returns>
     public static string GetFuelText()
     {
-        string result = string.Empty;
-
         StringBuilder sb = new StringBuilder();
         sb.Append(PlayerProgression.Fuel);
         sb.Append("/");
         sb.Append(PlayerProgression.MaxFuel);
 
-        result = sb.ToString();
-
-        return result;
+        return sb.ToString();
     }
 
     /// <summary>
@@ -896,16 +866,12 @@ public class BellariaUtils : ScriptableObject
     /// <returns></returns>
     public static string GetStarText(int currentStars, int requiredStars)
     {
-        string result = string.Empty;
-
         StringBuilder sb = new StringBuilder();
         sb.Append(currentStars);
         sb.Append("/");
         sb.Append(requiredStars);
 
-        result = sb.ToString();
-
-        return result;
+        return sb.ToString();
     }
 
 

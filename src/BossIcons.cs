@@ -8,7 +8,7 @@ public class BossIcons : MonoBehaviour {
     {
         // Episodes count from 1, so BossSprites needs at least as many entries as the highest
         // episode number.
-        GetComponent<SpriteRenderer>().sprite = BossSprites[GameInfo.CurrentEpisode - 1] as Sprite;
+        GetComponent<SpriteRenderer>().sprite = BossSprites[GameInfo.CurrentEpisode - 1];
     }
 
 }

@@ -244,8 +244,7 @@ public class Button : MonoBehaviour {
                 MenuEvents.instance.OnOptionsButtonClick();
                 // Pref value 2 is written below when a connect starts and 1 when disconnecting;
                 // the label follows the stored value, not the live connection state.
-                int value = PlayerPrefs.GetInt("Google_play_connect");
-                if (value == 2) {
+                if (PlayerPrefs.GetInt("Google_play_connect") == 2) {
                     Debug.Log("Set disconnect");
                     UIManagerMenu.instance.GooglePlayConnectButton.text = Translatable.GetTranslation("Facebook.Logout");                
                 }
@@ -293,10 +292,7 @@ public class Button : MonoBehaviour {
             } else if (this.collider2D.CompareTag("more_games_button") == true) {
                 AnalyticsUI.Instance.ButtonPress("more_games_button");
                 
-                string url = string.Empty;
-                
-                url = "market://search?q=pub:Sample Studio";
-                Application.OpenURL(url);
+                Application.OpenURL("market://search?q=pub:Sample Studio");
             } else if (this.collider2D.CompareTag("privacy_button") == true) {
                 AnalyticsUI.Instance.ButtonPress("privacy_button");
                 
@@ -407,8 +403,7 @@ public class Button : MonoBehaviour {
                 // A missing or unparsable value leaves DateTime.MinValue, so the first tap always
                 // opens the challenge.
                 System.DateTime.TryParse(PlayerPrefs.GetString("NextDailyChallenge"), out nextOpen);
-                var current = System.DateTime.Now;
-                if (current.CompareTo(nextOpen) > 0) {
+                if (System.DateTime.Now.CompareTo(nextOpen) > 0) {
 					Debug.Log("Daily");
 
                     // The cooldown is 24 hours from the local wall clock at the moment of the tap,
@@ -423,10 +418,9 @@ public class Button : MonoBehaviour {
                     Debug.Log(nextOpen.Subtract(System.DateTime.Now).TotalSeconds + " To next daily open");
 					this.transform.parent.gameObject.SetActive(false);
                 } else {
-                    string text = "Not Ready yet";
                     // .Seconds is only the seconds component of the remaining time (0 to 59), not
                     // the total remaining time.
-                    Debug.Log(text + nextOpen.Subtract(System.DateTime.Now).Seconds);
+                    Debug.Log("Not Ready yet" + nextOpen.Subtract(System.DateTime.Now).Seconds);
                 }
                 AnalyticsUI.Instance.ButtonPress("daily_challenge_button");
             } else if (this.collider2D.CompareTag("use_gems_button") == true) {
@@ -439,8 +433,7 @@ public class Button : MonoBehaviour {
                 System.DateTime.TryParse(PlayerPrefs.GetString("NextAdWatch"), out timeToWatchAgain);
                 Debug.Log("Watch ad button pressed");
                 if (Advertisement.isReady()) {
-                    var current = System.DateTime.Now;
-                    if (current.CompareTo(timeToWatchAgain) > 0) {
+                    if (System.DateTime.Now.CompareTo(timeToWatchAgain) > 0) {
                         Debug.Log("Trying to show add!");
                         ShowOptions options = new ShowOptions();
                         options.pause = true;

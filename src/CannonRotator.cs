@@ -67,14 +67,12 @@ public class CannonRotator : MonoBehaviour {
                     {
                         
 					// Clamp to 89.9 so the next frame does not flip direction again.
-					Vector3 tempswitcher = new Vector3(MyTransform.eulerAngles.x, MyTransform.eulerAngles.y , 89.9f);
-					MyTransform.eulerAngles = tempswitcher;
+					MyTransform.eulerAngles = new Vector3(MyTransform.eulerAngles.x, MyTransform.eulerAngles.y , 89.9f);
                     }
 				}
 				if (MyTransform.eulerAngles.z > 270) {
 					// Clamp to 0.01 after wrapping past zero, keeping the barrel inside 0 to 90.
-					Vector3 tempswitcher = new Vector3(MyTransform.eulerAngles.x, MyTransform.eulerAngles.y, 0.01f);
-					MyTransform.eulerAngles = tempswitcher;
+					MyTransform.eulerAngles = new Vector3(MyTransform.eulerAngles.x, MyTransform.eulerAngles.y, 0.01f);
 				}
 			}		
 		Angle = MyTransform.eulerAngles.z;

@@ -45,11 +45,9 @@ public class CarItem : ShopItem {
         // down into the freed space.
         if (Vehicle.Bought == true)
         {
-            var tag = this.transform.FindChild("Price Tag");
-            tag.gameObject.SetActive(false);
+            this.transform.FindChild("Price Tag").gameObject.SetActive(false);
 
-            var panel = this.transform.FindChild("Panel");
-            panel.GetComponent<SpriteRenderer>().enabled = true;
+            this.transform.FindChild("Panel").GetComponent<SpriteRenderer>().enabled = true;
 
             var name = this.transform.FindChild("Car Name Text");
             var desc = this.transform.FindChild("Car Description Text");

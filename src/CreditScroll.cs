@@ -26,8 +26,7 @@ public class CreditScroll : MonoBehaviour {
     {
         if (MenuEvents.IsScrolling && Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Moved)
         {
-            Vector2 touchPos = Input.GetTouch(0).position;
-            MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(touchPos);
+            MenuEvents.MouseWP = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
             // Horizontal drag delta; also used as the inertia speed after release.
             translation = MenuEvents.MouseWP.x - MenuEvents.OldMouseWP.x;
             containerTransform.Translate(Vector2.right * (translation));

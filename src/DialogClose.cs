@@ -31,8 +31,7 @@ public class DialogClose : MonoBehaviour
             // Uses the second camera in Camera.allCameras, so that camera list must hold at least
             // two cameras.
             Vector3 wp = Camera.allCameras[1].ScreenToWorldPoint(touchPos);
-            Vector2 test = new Vector2(wp.x, wp.y);
-            if (collider2D.OverlapPoint(test))
+            if (collider2D.OverlapPoint(new Vector2(wp.x, wp.y)))
             {
                 transform.parent.gameObject.SetActive(false);
             }

@@ -21,8 +21,7 @@ public class EndRaceButton : MonoBehaviour {
 			Vector2 mousePosition = Input.mousePosition;
 			// Needs at least two active cameras; the second one maps the touch.
 			Vector3 mouseToWorldPoint = Camera.allCameras[1].ScreenToWorldPoint(mousePosition);
-			Vector2 mouseToWorldVector2 = new Vector2(mouseToWorldPoint.x, mouseToWorldPoint.y);
-			if(collider2D.OverlapPoint(mouseToWorldVector2)){
+			if(collider2D.OverlapPoint(new Vector2(mouseToWorldPoint.x, mouseToWorldPoint.y))){
 				GameInfo.NextScene = Enums.Scene.Menu;
 				Application.LoadLevel(Constants.PRELOADER_SCENE);
 			}

@@ -289,7 +289,6 @@ public class EpisodePanel : MonoBehaviour {
     private GameObject GetCheckpointObject(int episode, int checkpoint)
     {
         // Both arguments are one-based: episode 2, checkpoint 3 means child 1, then child 2.
-        GameObject epicObj = transform.FindChild("Map Holder").GetChild(episode - 1).GetChild(checkpoint - 1).gameObject;
-        return epicObj;
+        return transform.FindChild("Map Holder").GetChild(episode - 1).GetChild(checkpoint - 1).gameObject;
     }
 }

@@ -324,9 +324,7 @@ public class GameEvents : MonoBehaviour
             UIManagerGame.instance.SetAirScore(value);
 
             // The sound effect gets a scaled value: an air score of 500 passes 0.5.
-            float airPercentage = (value);
-
-            GameSoundManager.instance.PlayAirScoreEffect(airPercentage * 0.001f);
+            GameSoundManager.instance.PlayAirScoreEffect(value * 0.001f);
         }
     }
 

@@ -71,11 +71,9 @@ public class GameInit : MonoBehaviour
         }
         else
         {
-            GameObject level = null;
-             
             // Level prefabs are loaded as "<LevelFolder>/<checkpoint>", for example "Folder/3" for
             // checkpoint 3.
-            level = Instantiate(Resources.Load(GameInfo.CurrentEpisodeData.LevelFolder + "/" + GameInfo.CurrentCheckpoint)) as GameObject;
+            Instantiate(Resources.Load(GameInfo.CurrentEpisodeData.LevelFolder + "/" + GameInfo.CurrentCheckpoint));
         }
 
         
@@ -154,8 +152,7 @@ public class GameInit : MonoBehaviour
         GameInfo.HelmetEnabled = true;
         GameInfo.BoostEnabled = true;
 
-        FreakData.Boost boostItem = BellariaUtils.GetFreakItem<FreakData.Boost>();
-        boostItem.Bought = true;
+        BellariaUtils.GetFreakItem<FreakData.Boost>().Bought = true;
         GameInfo.BoostCount = 69;
         GameInfo.CurrentEpisode = (int)theGenerator.CurrentEpisode;
 

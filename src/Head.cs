@@ -36,8 +36,7 @@ public class Head : MonoBehaviour
                 // Latches until ResetGroundHit runs, so a lasting contact is handled once, not
                 // every physics step.
                 stillTouching = true;
-                var contacts = coll.contacts;
-                hitParticle.transform.position = contacts[0].point;
+                hitParticle.transform.position = coll.contacts[0].point;
                 hitParticle.GetComponent<ParticleSystem>().Play();
                 float vel = coll.relativeVelocity.magnitude;
                 // Scales impact speed to a 0..1 hit factor, reaching 1 at a relative speed of 20;

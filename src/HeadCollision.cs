@@ -32,8 +32,7 @@ public class HeadCollision : MonoBehaviour
         if (coll.gameObject.name.Contains("New Terrain") && !stillTouching)
         {
             stillTouching = true;
-            var contacts = coll.contacts;
-            hitParticle.transform.position = contacts[0].point;
+            hitParticle.transform.position = coll.contacts[0].point;
             hitParticle.GetComponent<ParticleSystem>().Play();
             // The string must match the method name exactly, or the latch never clears and no
             // further hits register.

@@ -33,8 +33,7 @@ public class IAPItems : MonoBehaviour
                 int gems;
                 // Credit amount comes from the item name after removing "Gems "; if parsing fails
                 // gems is 0.
-                string gemAmount = _items[i].name.Replace("Gems ", string.Empty);
-                int.TryParse(gemAmount, out gems);
+                int.TryParse(_items[i].name.Replace("Gems ", string.Empty), out gems);
 
                 // Buttons pair with items by array order from FindGameObjectsWithTag.
                 _purchaseCreditsButton[i].GetComponent<Button>().Parameter = gems;

@@ -807,8 +807,7 @@ public class MenuEvents : MonoBehaviour {
 	public void BuyItemButtonClick(Component item)
 	{
 		// The type must match exactly, so subclasses of CarItem are ignored.
-		System.Type t = item.GetType();
-		if (t == typeof(CarItem))
+		if (item.GetType() == typeof(CarItem))
 		{
 			CarItem carItem = item as CarItem;
 			if (carItem.Vehicle.CreditType == Enums.CreditType.Credits)
@@ -895,7 +894,7 @@ public class MenuEvents : MonoBehaviour {
 		// LevelsReclaimed 0, PrizeLevels[0] is granted, the achievement code ends in ".0", and the
 		// counter then becomes 1.
 		PlayerProgression.PremiumCredits += itemComponent.Achievement.PrizeLevels[itemComponent.Achievement.LevelsReclaimed];
-		string achievementCode = Constants.ACHIEVEMENT_ID_START + System.Enum.GetName(typeof(Enums.Achievement), (int)itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
+		string achievementCode = Constants.ACHIEVEMENT_ID_START + System.Enum.GetName(typeof(Enums.Achievement), itemComponent.AchievementType) + "." + itemComponent.Achievement.LevelsReclaimed.ToString();
 		CloudPlayServices.instance.ReportAchievement(achievementCode);
 
 		bool found = false;

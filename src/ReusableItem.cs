@@ -19,8 +19,7 @@ public class ReusableItem : MonoBehaviour {
 		bool isOverlappingBoard = false;
 		// Only the last collider found decides the result: a non-board after a board gives false,
 		// and none found gives false.
-		Collider2D[] checkOverlap = Physics2D.OverlapCircleAll (transform.position, overlapCheckRadius, layerToCheck);
-		foreach(Collider2D itemToCheck in checkOverlap){
+		foreach(Collider2D itemToCheck in Physics2D.OverlapCircleAll (transform.position, overlapCheckRadius, layerToCheck)){
 			if(itemToCheck.CompareTag("board")){
 				isOverlappingBoard = true;
 				continue;

@@ -8,8 +8,7 @@ public class Silhouette : MonoBehaviour {
 		// Parented to the camera so it falls through the view wherever the camera moves. It starts
 		// 40 units above.
 		transform.parent = Camera.main.transform;
-		Vector3 pos = new Vector3(0, 40, transform.position.z);
-		transform.localPosition = pos;
+		transform.localPosition = new Vector3(0, 40, transform.position.z);
 	}
 
 	void Update() {

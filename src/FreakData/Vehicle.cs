@@ -86,7 +86,7 @@ namespace FreakData
         /// </summary>
         public virtual int GetPriceForLevel(int upgradeLevel)
         {
-            return (int)Prices[(int)upgradeLevel];
+            return (int)Prices[upgradeLevel];
         }
 	}
 }
