@@ -17,8 +17,6 @@ public class CurtainPanel : MonoBehaviour
     const string CLOSE = "Close";
     const string IDLE = "Idle";
 
-    static Dictionary<string, int> mi;
-
     string currentState = IDLE;
 
     public static CurtainPanel instance

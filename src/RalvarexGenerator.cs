@@ -271,9 +271,6 @@ public class RalvarexGenerator : MonoBehaviour
 	private int capTextureTiling;
 
 	private int currentTerrainBlock;
-	/// <summary>
-	/// Never read in the shown code.
-	/// </summary>
 	private int lower = 0;
 
 	private void CreateNextTerrain2D(Vector2 position)

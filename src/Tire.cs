@@ -14,13 +14,6 @@ public class Tire : MonoBehaviour
 
     Dude dude;
 
-    /// <summary>
-    /// These dictionaries are never filled or read in this class.
-    /// </summary>
-    private static Dictionary<string, int> lr;
-
-    private static Dictionary<string, int> ls;
-
 	// Use this for initialization
 	void Start ()
 	{
