@@ -278,32 +278,32 @@ public class UIManagerGame : MonoBehaviour
             // 1 to 6 leave whatever text the prefab already had.
             switch(GameInfo.CurrentEpisode)
             {
-                case 1:
+                case (int)Enums.Episode.Hillbilly:
 
                     fuelText.text = Constants.HILLBILLY_FUEL_COST.ToString();
 
                     break;
-                case 2:
+                case (int)Enums.Episode.Ghetto:
 
                     fuelText.text = Constants.GHETTO_FUEL_COST.ToString();
 
                     break;
-                case 3:
+                case (int)Enums.Episode.Scifi:
 
                     fuelText.text = Constants.SCIFI_FUEL_COST.ToString();
 
                     break;
-                case 4:
+                case (int)Enums.Episode.Communism:
 
                     fuelText.text = Constants.COMMUNISM_FUEL_COST.ToString();
 
                     break;
-                case 5:
+                case (int)Enums.Episode.Escobar:
 
                     fuelText.text = Constants.ESCOBAR_FUEL_COST.ToString();
 
                     break;
-                case 6:
+                case (int)Enums.Episode.FreakCircus:
 
                     fuelText.text = Constants.FREAK_CIRCUS_FUEL_COST.ToString();
 
