@@ -58,11 +58,9 @@ public class Translatable : MonoBehaviour {
 	/// </summary>
 	public static void SetTranslation(GameObject go, string key, bool upperCase = false) {
 		if (go != null && go.GetComponent<Translatable>() != null) {
+			go.GetComponent<Translatable>().Key = key;
 			if (upperCase) {
-				go.GetComponent<Translatable>().Key = key;
 				go.GetComponent<Translatable>().ChangeText(key, true);
-			} else {
-				go.GetComponent<Translatable>().Key = key;
 			}
 		}
 	}
